@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework;
+using Space_Opera;
+
+namespace Space_Opera
+{
+    public class SaveStatsSave
+    {
+        String SaveFolder = @"Savegame\";
+        string SaveSlot;
+        int Ressource_Anzahl_Liste;
+        public SaveStatsSave()
+        {
+        }
+        public void Update(GameTime gametime)
+        {
+        }
+
+        public void Speichern(String SaveSlotName)
+        {
+            String texturePath = @"Savegame\" + SaveSlotName;
+
+            if (File.Exists(texturePath + SaveSlotName + "Player.txt"))
+            {
+                File.Delete(texturePath + SaveSlotName + "Player.txt");
+            }
+            Directory.CreateDirectory(texturePath);
+            StreamWriter SaveFile = new StreamWriter(texturePath + @"\Player.txt");
+            SaveFile.WriteLine("### Spielerposition");
+            SaveFile.WriteLine(map.PlayerPos_List.Count);
+            for (int i = 0; i < map.PlayerPos_List.Count; i++)
+            {
+                SaveFile.WriteLine(map.PlayerPos_List[i]);
+            }
+            SaveFile.WriteLine("### Spielerressourcen");
+            SaveFile.WriteLine(Player.RessList.Count);
+            for (int i = 0; i < Player.RessList.Count; i++)
+            {
+                SaveFile.WriteLine(Player.RessList[i]);
+            }
+            SaveFile.Close();
+            SaveFile.Dispose();
+            if (File.Exists(texturePath + SaveSlotName + "Energieverwaltung.txt"))
+            {
+                File.Delete(texturePath + SaveSlotName + "Energieverwaltung.txt");
+            }
+            Directory.CreateDirectory(texturePath);
+            StreamWriter SaveFile_03 = new StreamWriter(texturePath + @"\Energieverwaltung.txt");
+            SaveFile_03.WriteLine(ScreenGame.EnergieverwaltungList.Count);
+            for (int i = 0; i < ScreenGame.EnergieverwaltungList.Count; i++)
+            {
+                SaveFile_03.WriteLine(ScreenGame.EnergieverwaltungList[i]);
+
+            }
+            SaveFile_03.Dispose();
+        }
+    }
+}

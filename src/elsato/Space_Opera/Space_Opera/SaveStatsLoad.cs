@@ -1,0 +1,90 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace Space_Opera
+{
+    public class SaveStatsLoad
+    {
+		//Variablen
+        string Folder = "Savegame\\";
+		public string slot;
+		string Dummy;
+		int PlayerPos_Anzahl_Liste;
+		int RessList_Anzahl_Liste;
+		int Energieverwatltung_Anzahl_Liste;
+		int Grundlagen_Forschung_Count;
+
+        public SaveStatsLoad()
+        {
+
+        }
+
+        public void Update(GameTime gametime)
+		{
+            this.Laden();
+			
+		}
+
+        private void Laden()
+		{
+			//Überprüfung wo wir uns befinden
+            if (ScreenManager.mCurrentScreen == ScreenManager.Screen.Load || ScreenManager.mCurrentScreen==ScreenManager.Screen.loadsec)
+			{
+			    #region Player.txt
+				string Folder_slot;
+				Folder_slot = Folder+slot+"\\";
+
+				//neuen Reader laden
+				System.IO.StreamReader PlayerStats = new System.IO.StreamReader(Folder_slot + "Player.txt");
+				
+				//<PlayerPos_List>
+                Dummy = PlayerStats.ReadLine();
+				
+				//PlayerPos_Anzahl_Lis Count
+				PlayerPos_Anzahl_Liste = Convert.ToInt16(PlayerStats.ReadLine());
+
+				//PlayerPos Lader
+				for (int i = 0; i < PlayerPos_Anzahl_Liste; i++)
+				{
+                    map.PlayerPos_List[i] = Convert.ToInt32(PlayerStats.ReadLine());
+				}
+				//<RessList>
+				Dummy = PlayerStats.ReadLine();
+				
+				//RessList_Anzahl_Lis Count
+				RessList_Anzahl_Liste = Convert.ToInt16(PlayerStats.ReadLine());
+				
+				//RessList Lader
+				Player.RessList.Clear();
+				for (int i = 0; i < RessList_Anzahl_Liste; i++)
+				{
+                    Player.RessList.Insert(i,(int)Convert.ToInt16(PlayerStats.ReadLine()));
+				}
+				
+				//reader schließen
+				PlayerStats.Dispose();
+				#endregion
+				
+				#region Energieverwaltung.txt
+				//neuen Reader laden
+				System.IO.StreamReader Energieverwaltung = new System.IO.StreamReader(Folder_slot + "Energieverwaltung.txt");
+				
+				//EnergieverwaltungList_Anzahl_Lis Count
+				Energieverwatltung_Anzahl_Liste = Convert.ToInt16(Energieverwaltung.ReadLine());
+				
+
+				for (int i = 0; i < Energieverwatltung_Anzahl_Liste; i++)
+				{
+                    ScreenGame.EnergieverwaltungList[i]=Convert.ToBoolean(Energieverwaltung.ReadLine());
+				}
+
+				//reader schließen
+				Energieverwaltung.Dispose();
+                #endregion
+            }
+
+		}
+	}
+}

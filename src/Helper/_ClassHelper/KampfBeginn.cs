@@ -40,6 +40,7 @@ namespace Space_Opera.Helper
 
         public bool bool_FensterAnzeigen = true; // für den Aufruf bzw. das offensein
         public bool Buttons_sichtbar = true; // für den Aufruf bzw. das offensein
+        public bool bool_Use_Spritebatch = true; // false: Zeichnen im offenen SpriteBatch des Aufrufers
 
         private Close_Button C_Button = new Close_Button();
         private FontDim10_small Accept_Button = new FontDim10_small();
@@ -132,6 +133,7 @@ namespace Space_Opera.Helper
         {
             if (bool_FensterAnzeigen)
             {
+                if (bool_Use_Spritebatch)
                 spritebatch.Begin();
                 // Umrandung
                     spritebatch.Draw(pic_Frame_oben, Frame_oben, Data.Frame_Border);
@@ -167,6 +169,7 @@ namespace Space_Opera.Helper
                     C_Button.Draw(spritebatch);
                     Accept_Button.Draw(spritebatch);
                 }
+                if (bool_Use_Spritebatch)
                 spritebatch.End();
             }
         }

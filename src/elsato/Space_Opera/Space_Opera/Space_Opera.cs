@@ -93,7 +93,7 @@ namespace Space_Opera
 		{
             dataClass.GameTime(gameTime);
             ScManager.update(gameTime);
-            if (ScreenManager.mCurrentScreen == ScreenManager.Screen.exit)
+            if (ScreenManager.mCurrentScreen == ScreenManager.Screen.End)
             {
                 Exit();
             }

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using Space_Opera.screens.Game;
 using Space_Opera.localization;
 
@@ -135,13 +134,13 @@ namespace Space_Opera.Game.Forschung
             #region Grundlagen  Forschungen offen
 
             //startfunktion zum setzen der Werte Level
-            if (screens.Game.ScreenLoad.bool_load_true == true)
+            if (ScreenLoad.bool_load_true == true)
             {
-                for (int i = 0; i < screens.Game.ScreenLoad.Grundlagen_Forschung_Anzahl; i++)
+                for (int i = 0; i < ScreenLoad.Grundlagen_Forschung_Anzahl; i++)
                 {
-                    Liste_Grundlagenforschungen[i].num_Forschungs_lvl = screens.Game.ScreenLoad.Grundlagen_ForschungLevel[i];
+                    Liste_Grundlagenforschungen[i].num_Forschungs_lvl = ScreenLoad.Grundlagen_ForschungLevel[i];
                 }
-                screens.Game.ScreenLoad.bool_load_true = false;
+                ScreenLoad.bool_load_true = false;
             }
 
             //berechung der größeneinteilung

@@ -339,8 +339,6 @@ namespace Space_Opera.screens.Game.GUI
 
             #region Reparatur Symbol
 
-            Window_Reparatur.Update(gametime);
-
             if (bool_Window_Reparatur_Vis == false)
             {
                 if (mState.LeftButton == ButtonState.Pressed &&

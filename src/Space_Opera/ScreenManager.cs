@@ -135,6 +135,7 @@ namespace Space_Opera
             ScGame.update(gametime);
             ScShipConf.Update(gametime);
             ScForschung.Update(gametime);
+            Data.GrdForschungLevel_laden_zwischengesp = false; // geladene Forschung ist in beiden ScreenForschung (ScGame, ScForschung) übernommen
             ScRessManager.Update(gametime);
             ScOptionen.Update(gametime);
             ScSekMenu.update(gametime);
@@ -203,7 +204,7 @@ namespace Space_Opera
                         }
                         if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.Button_Forum.B_Rect) && mouseOld != mouseState)
                         {
-                            System.Diagnostics.Process.Start("http://forum.example/");
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://forum.example/") { UseShellExecute = true });
                         }
 
                     }

@@ -64,7 +64,7 @@ namespace Space_Opera.Helper
 
         public int Tile_RessVorhandenWert()
         {
-            // gleicher Wert bis das Schiff über einem anderen Feld steht
+            // gleicher Wert, bis das Schiff über einer anderen Feldart steht
             if (int_Wert_Tile != ShipOverTile)
             {
                 int_Wert_Tile = ShipOverTile;

@@ -5,5 +5,9 @@ namespace Space_Opera.Helper
     /// </summary>
     public class Window : KampfBeginn
     {
+        public Window()
+        {
+            Button_01 = "OK";
+        }
     }
 }

@@ -54,6 +54,24 @@ namespace Space_Opera
 
             }
             SaveFile_03.Dispose();
+
+            // Forschung: die von ScreenForschung gesammelten Werte (die letzten Level der Liste sind die neuesten)
+            StreamWriter SaveFile_04 = new StreamWriter(texturePath + @"\Forschung.txt");
+            SaveFile_04.WriteLine("### Forschungslevel");
+            SaveFile_04.WriteLine(Data.Grundlagen_Forschungs_Count_save);
+            for (int i = Data.Grundlagen_Forschung_Level_save.Count - Data.Grundlagen_Forschungs_Count_save; i < Data.Grundlagen_Forschung_Level_save.Count; i++)
+            {
+                SaveFile_04.WriteLine(Data.Grundlagen_Forschung_Level_save[i]);
+            }
+            SaveFile_04.WriteLine("### Laufende Forschung");
+            SaveFile_04.WriteLine(Data.Forschung_aktiv_save);
+            SaveFile_04.WriteLine(Data.Grd_Forschung_FP_aktiv);
+            SaveFile_04.WriteLine(Data.Grd_Forschung_FP_Pkt);
+            SaveFile_04.Dispose();
+
+            // Sammeln beendet
+            Data.WirdGespeichert = false;
+            Data.Grundlagen_Forschung_Level_save.Clear();
         }
     }
 }

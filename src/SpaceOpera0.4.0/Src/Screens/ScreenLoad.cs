@@ -159,12 +159,17 @@ namespace Space_Opera
         {
             if (mouse.MouseCursor_rect.Intersects(loadslot01.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
             {
+                try
+                {
                 bool_load_true = true;
                 slotload.slot = "Slot1";
                 slotload.Update(gametime);
                 ScreenManager.mCurrentScreen = ScreenManager.Screen.Game;
+                }
+                catch 
+                {
 
-
+                }
             }
             else if (mouse.MouseCursor_rect.Intersects(loadslot02.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
             {

@@ -364,7 +364,6 @@ namespace Space_Opera
                     Grundlagen_offen.Liste_Grundlagenforschungen[num_Grdlagforsch_aktiv].Forschung_Starten = true;
                     Grundlagen_offen.int_aktive_Grundlagenforschung = num_Grdlagforsch_aktiv;
                 }
-                Data.GrdForschungLevel_laden_zwischengesp = false;
             }
         }
     }

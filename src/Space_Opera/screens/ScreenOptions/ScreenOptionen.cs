@@ -217,7 +217,7 @@ namespace Space_Opera.Game
 
             #region Boolean Settings
 
-            if (Win_Visible == false)
+            if (Win_Visible == false && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
             {
                 for (int i = 0; i < pic_bool_List.Count; i++)
                 {
@@ -244,7 +244,7 @@ namespace Space_Opera.Game
                     Win_Visible = true;
                 }
             }
-            if (Win_Visible == true)
+            else if (Win_Visible == true)
             {
                 if (mouse.MouseCursor_rect.Intersects(Win_Settings_Save.Button_01_Rect) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State)
                 {
@@ -256,14 +256,14 @@ namespace Space_Opera.Game
 
             #region Lautstärke
             bool_Sound = Settings_bool[1];
-            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Leiser) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol - fl_SoundVol_Count > -0.01f ))
+            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Leiser) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol - fl_SoundVol_Count > -0.01f ) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
             {
                 int i_s = Convert.ToInt16(fl_SoundVol * 100);
                 int i_l = Convert.ToInt16(fl_SoundVol_Count * 100);
                 i_s -= i_l;
                 fl_SoundVol = i_s / 100f;
             }
-            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Lauter) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol + fl_SoundVol_Count < 1.01f))
+            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Lauter) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol + fl_SoundVol_Count < 1.01f) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
             {
                 int i_s = Convert.ToInt16(fl_SoundVol * 100);
                 int i_l = Convert.ToInt16(fl_SoundVol_Count * 100);

@@ -83,6 +83,33 @@ namespace Space_Opera
 				//reader schließen
 				Energieverwaltung.Dispose();
                 #endregion
+
+				#region Forschung.txt
+				System.IO.StreamReader Forschung = new System.IO.StreamReader(Folder_slot + "Forschung.txt");
+
+				//<Forschungslevel>
+				Dummy = Forschung.ReadLine();
+				Grundlagen_Forschung_Count = Convert.ToInt16(Forschung.ReadLine());
+
+				Data.Grundlagen_Forschungs_Count_save = Grundlagen_Forschung_Count;
+				Data.Grundlagen_Forschung_Level_save.Clear();
+				for (int i = 0; i < Grundlagen_Forschung_Count; i++)
+				{
+					Data.Grundlagen_Forschung_Level_save.Add(Convert.ToInt32(Forschung.ReadLine()));
+				}
+
+				//<Laufende Forschung>
+				Dummy = Forschung.ReadLine();
+				Data.Forschung_aktiv_save = Convert.ToBoolean(Forschung.ReadLine());
+				Data.Grd_Forschung_FP_aktiv = Convert.ToInt32(Forschung.ReadLine());
+				Data.Grd_Forschung_FP_Pkt = Convert.ToInt32(Forschung.ReadLine());
+
+				//reader schließen
+				Forschung.Dispose();
+
+				// ScreenForschung übernimmt die Werte
+				Data.GrdForschungLevel_laden_zwischengesp = true;
+				#endregion
             }
 
 		}

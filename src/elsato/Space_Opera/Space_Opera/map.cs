@@ -256,7 +256,7 @@ namespace Space_Opera
                 System.IO.File.Delete("content\\map\\temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
-            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("Content\\Content\\map\\temp.txt");
+            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
             OutputMapFile.WriteLine(mapWidth);
             OutputMapFile.WriteLine(mapHeight);
             OutputMapFile.WriteLine(tileWidth);
@@ -337,7 +337,7 @@ namespace Space_Opera
                 System.IO.File.Delete("content\\map\\temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
-            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("Content\\Content\\map\\temp.txt");
+            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
             OutputMapFile.WriteLine(mapWidth);
             OutputMapFile.WriteLine(mapHeight);
             OutputMapFile.WriteLine(tileWidth);
@@ -432,7 +432,7 @@ namespace Space_Opera
                 System.IO.File.Delete("content\\map\\temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
-            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("Content\\Content\\map\\temp.txt");
+            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
             OutputMapFile.WriteLine(mapWidth);
             OutputMapFile.WriteLine(mapHeight);
             OutputMapFile.WriteLine(tileWidth);
@@ -527,7 +527,7 @@ namespace Space_Opera
                 System.IO.File.Delete("content\\map\\temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
-            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("Content\\Content\\map\\temp.txt");
+            System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
             OutputMapFile.WriteLine(mapWidth);
             OutputMapFile.WriteLine(mapHeight);
             OutputMapFile.WriteLine(tileWidth);

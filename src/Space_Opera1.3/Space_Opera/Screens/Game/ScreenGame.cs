@@ -1266,6 +1266,7 @@ namespace Space_Opera
         {
             bool_Gefecht_Aktiv = false;
             Kampf.bool_Gewonnen = false;
+            Kampf.bool_Flucht = false;
             Kampf.bool_Enemy_Schild_Down = false;
 
             player_Schild_Struktur_Aktuell = Kampf.player_Schild_Struktur_Aktuell;

@@ -1,0 +1,94 @@
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Space_Opera.Tests
+{
+    /// <summary>Schiffskonfiguration, Forschung und Ressourcenmanager (JOBS 11–13).</summary>
+    public class SchiffTests : Spieltest
+    {
+        static Color[] Ausschnitt(Testspiel s, Rectangle r)
+        {
+            Color[] foto = s.Foto();
+            return Enumerable.Range(r.Top, r.Height).SelectMany(y => Enumerable.Range(r.Left, r.Width).Select(x => foto[y * Game1.ScreenX + x])).ToArray();
+        }
+
+        static readonly Rectangle PanzerungMax = new Rectangle(505, 30, 40, 14);
+        static readonly Rectangle MunitionImGefecht = new Rectangle(775, 157, 25, 14);
+
+        [Fact]
+        public void Panzerung_bauen_kostet_Ressourcen_und_erhoeht_die_maximale_Panzerung() => Starte(s =>
+        {
+            s.NeuesSpiel();
+            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
+            s.Klick(75, 45);
+            Assert.Equal(ScreenManager.Screen.GameShipConf, s.Bildschirm);
+            Color[] vorher = Ausschnitt(s, PanzerungMax);
+
+            s.Klick(120, 420);
+            s.Klick(65, 415);
+            Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 50, 80, 150), "Baufenster ohne aktiven Bauen-Button");
+            s.Klick(550, 505);
+            Assert.Equal(new[] { 50, 25, 10 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[1], Player.RessList[3] }));
+            Assert.NotEqual(vorher, Ausschnitt(s, PanzerungMax));
+
+            s.Klick(60, 778);
+            Assert.Equal(ScreenManager.Screen.Game, s.Bildschirm);
+        });
+
+        [Fact]
+        public void Forschung_laeuft_erhoeht_den_Level_und_schaltet_Panzerung_frei_zweiter_Start_meldet() => Starte(s =>
+        {
+            s.NeuesSpiel();
+            s.Klick(75, 45);
+            s.Klick(120, 420);   // Liste der Panzerungen am Bug aufklappen
+            Assert.False(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung ohne Forschung");
+            s.Klick(60, 778);
+
+            s.Klick(225, 45);
+            Assert.Equal(ScreenManager.Screen.GameForschung, s.Bildschirm);
+            s.Klick(80, 316);
+            s.Klick(80, 188);
+            Assert.True(Testspiel.Farbe(s.Pixel(397, 366), 50, 80, 150), "keine Meldung beim zweiten Start");
+            s.Klick(452, 380);
+            Assert.False(Testspiel.Farbe(s.Pixel(397, 366), 50, 80, 150), "Meldung schließt nicht");
+
+            s.Zeitraffer = 10;
+            for (int i = 0; i < 60 && !Testspiel.Farbe(s.Pixel(1150, 188), 40, 40, 40); i++)
+                s.Bilder(10);
+            Assert.True(Testspiel.Farbe(s.Pixel(1150, 188), 40, 40, 40), "Legierung erscheint nicht unter den abgeschlossenen Forschungen");
+            s.Zeitraffer = 1;
+
+            s.Klick(60, 778);
+            s.Klick(75, 45);
+            Assert.True(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung nach der Legierungsforschung nicht in der Schiffskonfiguration");
+        });
+
+        [Fact]
+        public void Ressourcenmanager_veredelt_Erz_und_macht_Munition_die_das_Gefecht_hat() => Starte(s =>
+        {
+            s.NeuesSpiel();
+            KampfTests.BisZumAngriff(s);
+            Color[] munitionVorher = Ausschnitt(s, MunitionImGefecht);
+            s.Klick(715, 407);
+
+            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[2] = 50; Player.RessList[3] = 0; });
+            s.Klick(375, 45);
+            Assert.Equal(ScreenManager.Screen.GameRessManager, s.Bildschirm);
+            s.Klick(99, 108);
+            s.Klick(99, 108);
+            s.Klick(99, 108);
+            s.Klick(33, 108);
+            s.Klick(85, 218);
+            Assert.Equal(new[] { 98, 40, 2 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[2], Player.RessList[3] }));
+
+            s.ImSpiel(() => Player.RessList[3] = 10);
+            s.Klick(411, 225);
+            Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[3] }));
+            s.Klick(60, 778);
+
+            KampfTests.BisZumAngriff(s);
+            Assert.NotEqual(munitionVorher, Ausschnitt(s, MunitionImGefecht));
+        });
+    }
+}

@@ -1,4 +1,3 @@
-using System.Linq;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -7,12 +6,6 @@ namespace Space_Opera.Tests
     /// <summary>Schiffskonfiguration, Forschung und Ressourcenmanager (JOBS 11–13).</summary>
     public class SchiffTests : Spieltest
     {
-        static Color[] Ausschnitt(Testspiel s, Rectangle r)
-        {
-            Color[] foto = s.Foto();
-            return Enumerable.Range(r.Top, r.Height).SelectMany(y => Enumerable.Range(r.Left, r.Width).Select(x => foto[y * Game1.ScreenX + x])).ToArray();
-        }
-
         static readonly Rectangle PanzerungMax = new Rectangle(505, 30, 40, 14);
         static readonly Rectangle MunitionImGefecht = new Rectangle(775, 157, 25, 14);
 
@@ -23,14 +16,14 @@ namespace Space_Opera.Tests
             s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
             s.Klick(75, 45);
             Assert.Equal(ScreenManager.Screen.GameShipConf, s.Bildschirm);
-            Color[] vorher = Ausschnitt(s, PanzerungMax);
+            Color[] vorher = s.Ausschnitt(PanzerungMax);
 
             s.Klick(120, 420);
             s.Klick(65, 415);
             Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 50, 80, 150), "Baufenster ohne aktiven Bauen-Button");
             s.Klick(550, 505);
             Assert.Equal(new[] { 50, 25, 10 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[1], Player.RessList[3] }));
-            Assert.NotEqual(vorher, Ausschnitt(s, PanzerungMax));
+            Assert.NotEqual(vorher, s.Ausschnitt(PanzerungMax));
 
             s.Klick(60, 778);
             Assert.Equal(ScreenManager.Screen.Game, s.Bildschirm);
@@ -69,7 +62,7 @@ namespace Space_Opera.Tests
         {
             s.NeuesSpiel();
             KampfTests.BisZumAngriff(s);
-            Color[] munitionVorher = Ausschnitt(s, MunitionImGefecht);
+            Color[] munitionVorher = s.Ausschnitt(MunitionImGefecht);
             s.Klick(715, 407);
 
             s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[2] = 50; Player.RessList[3] = 0; });
@@ -88,7 +81,7 @@ namespace Space_Opera.Tests
             s.Klick(60, 778);
 
             KampfTests.BisZumAngriff(s);
-            Assert.NotEqual(munitionVorher, Ausschnitt(s, MunitionImGefecht));
+            Assert.NotEqual(munitionVorher, s.Ausschnitt(MunitionImGefecht));
         });
     }
 }

@@ -24,15 +24,12 @@ namespace Space_Opera.Tests
         static int Y(Testspiel s) => s.ImSpiel(() => map.PlayerPos_List[2]);
         static int Energie(Testspiel s) => s.ImSpiel(() => Player.RessList[0]);
 
-        static Color[] Ausschnitt(Color[] foto, Rectangle r) =>
-            Enumerable.Range(r.Top, r.Height).SelectMany(y => Enumerable.Range(r.Left, r.Width).Select(x => foto[y * Game1.ScreenX + x])).ToArray();
-
         [Fact]
         public void Schiff_fliegt_ein_Feld_kostet_Energie_und_haelt_an_Rand_und_bei_null_Energie() => Starte(s =>
         {
             s.NeuesSpiel();
             var beschreibung = new Rectangle(650, 140, 350, 20);
-            Color[] vorher = Ausschnitt(s.Foto(), beschreibung);
+            Color[] vorher = s.Ausschnitt(beschreibung);
 
             s.Taste("a");
             s.Taste("w");
@@ -40,7 +37,7 @@ namespace Space_Opera.Tests
 
             Fliege(s, "d");
             Assert.Equal((55, 100, 49), (X(s), Y(s), Energie(s)));
-            Assert.NotEqual(vorher, Ausschnitt(s.Foto(), beschreibung));
+            Assert.NotEqual(vorher, s.Ausschnitt(beschreibung));
             Fliege(s, "s");
             Assert.Equal((55, 130, 48), (X(s), Y(s), Energie(s)));
 

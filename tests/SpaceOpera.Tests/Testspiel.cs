@@ -111,6 +111,15 @@ namespace Space_Opera.Tests
 
         public Color Pixel(int x, int y) => Foto()[y * Game1.ScreenX + x];
 
+        public Color[] Ausschnitt(Rectangle r)
+        {
+            Color[] foto = Foto();
+            var teil = new Color[r.Width * r.Height];
+            for (int y = 0; y < r.Height; y++)
+                Array.Copy(foto, (r.Top + y) * Game1.ScreenX + r.Left, teil, y * r.Width, r.Width);
+            return teil;
+        }
+
         /// <summary>Gibt es im Rechteck einen Bildpunkt, auf den die Bedingung zutrifft?</summary>
         public static bool Irgendwo(Color[] foto, Rectangle bereich, Func<Color, bool> bedingung)
         {

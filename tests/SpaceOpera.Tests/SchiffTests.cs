@@ -13,11 +13,17 @@ namespace Space_Opera.Tests
         public void Panzerung_bauen_kostet_Ressourcen_und_erhoeht_die_maximale_Panzerung() => Starte(s =>
         {
             s.NeuesSpiel();
-            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
             s.Klick(75, 45);
             Assert.Equal(ScreenManager.Screen.GameShipConf, s.Bildschirm);
             Color[] vorher = s.Ausschnitt(PanzerungMax);
 
+            // erst ein Versuch mit zu wenig Ressourcen: Bauen ist grau und schließt das Fenster
+            s.Klick(120, 420);
+            s.Klick(65, 415);
+            Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 85, 85, 85), "Bauen-Button ohne Ressourcen nicht grau");
+            s.Klick(550, 505);
+
+            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
             s.Klick(120, 420);
             s.Klick(65, 415);
             Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 50, 80, 150), "Baufenster ohne aktiven Bauen-Button");

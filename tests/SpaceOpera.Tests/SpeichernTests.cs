@@ -49,6 +49,10 @@ namespace Space_Opera.Tests
 
             s.Klick(225, 45);
             Assert.True(Testspiel.Farbe(s.Pixel(1150, 188), 40, 40, 40), "abgeschlossene Legierung fehlt nach dem Laden");
+            s.Klick(60, 778);
+            s.Klick(75, 45);
+            s.Klick(120, 420);   // Liste der Panzerungen am Bug aufklappen
+            Assert.True(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung der geladenen Legierung fehlt in der Schiffskonfiguration");
         },
         vorher: () =>
         {

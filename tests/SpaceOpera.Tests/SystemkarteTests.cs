@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Space_Opera.Helper;
 using Xunit;
@@ -62,6 +63,24 @@ namespace Space_Opera.Tests
             Assert.True(Testspiel.Farbe(s.Pixel(517, 441), 50, 80, 150), "kein Abbauen-Button im Scanfenster");
             s.Klick(870, 225);
             Assert.False(Testspiel.Farbe(s.Pixel(517, 441), 50, 80, 150), "Scanfenster bleibt offen");
+        });
+
+        [Fact]
+        public void Scan_eines_duennen_Asteroidenfeldes_legt_so_viel_dichtes_Erz_in_den_Sektor_wie_er_meldet() => Starte(s =>
+        {
+            s.NeuesSpiel();
+            Fliege(s, "s");
+            Assert.Equal((25, 130), (X(s), Y(s)));
+            s.Zeitraffer = 10;
+            s.Klick(710, 208);
+            s.WarteBis(() => File.Exists(Sektorkarte), "Sektorkarte geschrieben", 1200);
+
+            // die Menge, die der Scan für dichtes Erz meldet, steht in der Karte des Spielbildschirms (Game1 → ScreenManager → ScreenGame)
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            object spielbildschirm = typeof(ScreenManager).GetField("ScGame", privat).GetValue(typeof(Game1).GetField("ScManager", privat).GetValue(s));
+            int erzDicht = s.ImSpiel(() => ((map)typeof(ScreenGame).GetField("Map", privat).GetValue(spielbildschirm)).SysCrea_ErzDicht);
+            Assert.True(erzDicht > 0, "der Scan meldet kein dichtes Erz");
+            Assert.Equal(erzDicht, File.ReadAllLines(Sektorkarte).Skip(4).Count(f => f == "5"));
         });
 
         [Fact]

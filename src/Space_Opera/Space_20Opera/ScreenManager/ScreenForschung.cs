@@ -345,6 +345,8 @@ namespace Space_Opera
                     Grundlagen_offen.Liste_Grundlagenforschungen[a].ForschungsDauer();
                 }
 
+                ArmorLevel_Count = Grundlagen_offen.Liste_Grundlagenforschungen[1].num_Forschungs_lvl;
+
                 bool_Forschung_läuft = Data.Forschung_aktiv_save;
 
                 for (int b = 0; b < Data.Grundlagen_Forschungs_Count_save; b++)

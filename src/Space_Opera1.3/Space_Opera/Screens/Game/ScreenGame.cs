@@ -1144,7 +1144,7 @@ namespace Space_Opera
                             Scannfenster.string_Ress_Vorhanden_Pos.Add(new Vector2(Scannfenster.Window_Size_Inner.X + 40, Scannfenster.Window_Size_Inner.Y + 52));
                         }
 
-                        Map.RandomMapCreation_DünnesDeuteriumFeld();
+                        Map.RandomMapCreation_DünnesAsteroidenFeld();
                         Scannfenster.LoadMap();
                         Scannfenster.TileSetAufteiler(Scannfenster.Set);
                         Abbaurandom = false;

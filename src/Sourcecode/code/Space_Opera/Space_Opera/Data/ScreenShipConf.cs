@@ -629,6 +629,9 @@ namespace Space_Opera
                         && mState.LeftButton == ButtonState.Pressed && a != int_Panzerung_Bug_Level_Active
                         && bool_Anzeige_Baufenster == false && mState != old_mState)
                     {
+                        //Entferne Deaktivierungskommando
+                        Window_Bau.Accept_Button.Button_Grey = false;
+
                         int_Panzerung_Bug_Level_Active = a;
 
                         #region Initialize Baufenstermethode
@@ -888,6 +891,9 @@ namespace Space_Opera
                         && mState.LeftButton == ButtonState.Pressed && a != int_Panzerung_Heck_Level_Active
                         && bool_Anzeige_Baufenster == false && mState != old_mState)
                     {
+                        //Entferne Deaktivierungskommando
+                        Window_Bau.Accept_Button.Button_Grey = false;
+
                         int_Panzerung_Heck_Level_Active = a;
 
                         #region Initialize Baufenstermethode

@@ -7,6 +7,7 @@ namespace Space_Opera.Tests
     public class SchiffTests : Spieltest
     {
         static readonly Rectangle PanzerungMax = new Rectangle(505, 30, 40, 14);
+        static readonly Rectangle SchildStaerkeMax = new Rectangle(505, 50, 40, 14);
         static readonly Rectangle MunitionImGefecht = new Rectangle(775, 157, 25, 14);
 
         [Fact]
@@ -16,6 +17,7 @@ namespace Space_Opera.Tests
             s.Klick(75, 45);
             Assert.Equal(ScreenManager.Screen.GameShipConf, s.Bildschirm);
             Color[] vorher = s.Ausschnitt(PanzerungMax);
+            Color[] schildVorher = s.Ausschnitt(SchildStaerkeMax);
 
             // erst ein Versuch mit zu wenig Ressourcen: Bauen ist grau und schließt das Fenster
             s.Klick(120, 420);
@@ -30,6 +32,15 @@ namespace Space_Opera.Tests
             s.Klick(550, 505);
             Assert.Equal(new[] { 50, 25, 10 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[1], Player.RessList[3] }));
             Assert.NotEqual(vorher, s.Ausschnitt(PanzerungMax));
+
+            // ein zweites Stück am Heck erhöht wieder die Panzerung, nicht die Schildstärke
+            Color[] nachBug = s.Ausschnitt(PanzerungMax);
+            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
+            s.Klick(1120, 420);
+            s.Klick(1065, 415);
+            s.Klick(550, 505);
+            Assert.NotEqual(nachBug, s.Ausschnitt(PanzerungMax));
+            Assert.Equal(schildVorher, s.Ausschnitt(SchildStaerkeMax));
 
             s.Klick(60, 778);
             Assert.Equal(ScreenManager.Screen.Game, s.Bildschirm);

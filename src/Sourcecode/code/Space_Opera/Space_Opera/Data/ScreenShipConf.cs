@@ -713,7 +713,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints.Insert(1, Window_Bau.int_Verbesser[0]);
+                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
 
                     if (bool_Panzerungliste_Bug_Anzeige == true)
                     {
@@ -844,7 +844,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints.Insert(1, Window_Bau.int_Verbesser[0]);
+                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
 
                     if (bool_Panzerungliste_Rumpf_Anzeige == true)
                     {
@@ -973,7 +973,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints.Insert(1, Window_Bau.int_Verbesser[0]);
+                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
 
                     if (bool_Panzerungliste_Heck_Anzeige == true)
                     {

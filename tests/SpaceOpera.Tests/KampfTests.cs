@@ -63,7 +63,8 @@ namespace Space_Opera.Tests
             Assert.True(Testspiel.Farbe(s.Pixel(1178, 104), 255, 0, 0), "kein Schaden am Schild");
 
             s.Klick(1127, 182);
-            int energie = s.ImSpiel(() => Player.RessList[0]);
+            // die Energie lädt alle 5 s nach: für die Messung abgeschaltet
+            int energie = s.ImSpiel(() => { Player.count_EnergieMax = 0; return Player.RessList[0]; });
             s.Klick(580, 253);
             Assert.Equal(energie - 10, s.ImSpiel(() => Player.RessList[0]));
             Assert.True(Testspiel.Farbe(s.Pixel(1178, 104), Balken.R, Balken.G, Balken.B), "Schild nicht repariert");

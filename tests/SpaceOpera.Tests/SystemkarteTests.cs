@@ -29,6 +29,7 @@ namespace Space_Opera.Tests
         public void Schiff_fliegt_ein_Feld_kostet_Energie_und_haelt_an_Rand_und_bei_null_Energie() => Starte(s =>
         {
             s.NeuesSpiel();
+            s.ImSpiel(() => Player.count_EnergieMax = 0); // kein Nachladen, bis es geprüft wird
             var beschreibung = new Rectangle(650, 140, 350, 20);
             Color[] vorher = s.Ausschnitt(beschreibung);
 
@@ -46,6 +47,7 @@ namespace Space_Opera.Tests
             s.Taste("d");
             Assert.Equal((55, 130, 0), (X(s), Y(s), Energie(s)));
 
+            s.ImSpiel(() => Player.count_EnergieMax = 100);
             s.Zeitraffer = 10;
             s.WarteBis(() => Player.RessList[0] > 0, "Energie lädt nach");
             Assert.Equal(1, Energie(s));

@@ -29,7 +29,8 @@ namespace Space_Opera.Tests
         public void Schiff_fliegt_ein_Feld_kostet_Energie_und_haelt_an_Rand_und_bei_null_Energie() => Starte(s =>
         {
             s.NeuesSpiel();
-            s.ImSpiel(() => Player.count_EnergieMax = 0); // kein Nachladen, bis es geprüft wird
+            // die Energie lädt alle 5 s nach: abgeschaltet, bis das Nachladen geprüft wird
+            s.ImSpiel(() => Player.count_EnergieMax = 0);
             var beschreibung = new Rectangle(650, 140, 350, 20);
             Color[] vorher = s.Ausschnitt(beschreibung);
 

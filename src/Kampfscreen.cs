@@ -145,6 +145,8 @@ namespace Space_Opera.Game.Kampf
 
         public bool bool_Gewonnen = false;
 
+        public bool bool_Verloren = false;
+
         public Kampfscreen()
         {
         }
@@ -458,11 +460,13 @@ namespace Space_Opera.Game.Kampf
             this.FluchtButton.Update(gametime);
             this.PlayerBefehleFrame.Update(gametime);
 
+            bool bool_Waffe2_vorher = this.List_CheckboxWaffen[1].Bool_Checkbox;
             for (int a = 0; a < this.List_CheckboxWaffen.Count; a++)
             {
                 this.List_CheckboxWaffen[a].Update(gametime);
             }
-            if(this.List_CheckboxWaffen[0].Bool_Checkbox == true)
+            // die eben angeklickte Waffe bleibt, die andere geht aus
+            if(this.List_CheckboxWaffen[0].Bool_Checkbox == true && bool_Waffe2_vorher == true)
             {
                 this.List_CheckboxWaffen[1].Bool_Checkbox = false;
             }
@@ -494,12 +498,12 @@ namespace Space_Opera.Game.Kampf
             // Aktionen
             
             // Flucht
-            if (mState.LeftButton == ButtonState.Pressed && this.maus.MouseCursor_rect.Intersects(this.FluchtButton.rect_Button_Pos) && mStateOld != mState)
+            if (mState.LeftButton == ButtonState.Pressed && this.maus.MouseCursor_rect.Intersects(this.FluchtButton.rect_Button_Pos) && mStateOld.LeftButton != mState.LeftButton)
             {
                 this.bool_Flucht = true;
             }
 
-            if (mState.LeftButton == ButtonState.Pressed && this.maus.MouseCursor_rect.Intersects(this.RundenEndeButton.rect_Button_Pos) && mStateOld != mState)
+            if (mState.LeftButton == ButtonState.Pressed && this.maus.MouseCursor_rect.Intersects(this.RundenEndeButton.rect_Button_Pos) && mStateOld.LeftButton != mState.LeftButton)
             {
                 this.int_EnrgKond = this.int_EnrgKond + this.int_EnrgKond_Aufladung;
                 this.SchadenBerechnung_an_Enemy();
@@ -788,8 +792,8 @@ namespace Space_Opera.Game.Kampf
             else if(this.bool_Player_Schild_Down == true)
             {
                 
-                // Wenn die Panzerung-Aktuell groesser als der Bordgeschütz-Schaden ist, ziehe das Bordgeschütz-Schaden von der Panzerung-Aktuell ab.
-                if (player_Panzerung_Aktuell > this.Enemy_Bordgeschütz_Stärke)
+                // Wenn die Panzerung-Aktuell groesser als der oder gleich dem Bordgeschütz-Schaden ist, ziehe das Bordgeschütz-Schaden von der Panzerung-Aktuell ab.
+                if (player_Panzerung_Aktuell >= this.Enemy_Bordgeschütz_Stärke)
                 {
                     player_Panzerung_Aktuell = player_Panzerung_Aktuell - this.Enemy_Bordgeschütz_Stärke;
                 }
@@ -808,19 +812,19 @@ namespace Space_Opera.Game.Kampf
                 }
 
                 // Wenn die Panzerung-Aktuell gleich, oder kleiner wie 0 ist, ziehe das Bordgeschütz-Stärke von der Struktur-Aktuell ab.
-                if (player_Panzerung_Aktuell <= 0)
+                else if (player_Panzerung_Aktuell <= 0)
                 {
                     if (Player_Struktur_Aktuell > this.Enemy_Bordgeschütz_Stärke)
                     {
                         Player_Struktur_Aktuell = Player_Struktur_Aktuell - this.Enemy_Bordgeschütz_Stärke;
                     }
-                    else if (Player_Struktur_Aktuell < this.Enemy_Bordgeschütz_Stärke)
+                    else if (Player_Struktur_Aktuell <= this.Enemy_Bordgeschütz_Stärke)
                     {
                         float restSchaden;
                         restSchaden = this.Enemy_Bordgeschütz_Stärke - Player_Struktur_Aktuell;
 
                         Player_Struktur_Aktuell = Player_Struktur_Aktuell - (this.Enemy_Bordgeschütz_Stärke - restSchaden);
-                        bool_Gewonnen = true;
+                        bool_Verloren = true;
 
 
                     }
@@ -834,14 +838,17 @@ namespace Space_Opera.Game.Kampf
 
         private void SchadenBerechnung_an_Enemy()
         {
+            // ohne bezahlten Angriff kein Schaden
+            this.Schaden_Stärke_Player = 0;
+            this.Schaden_Struktur_Player = 0;
             for (int a = 0; a < this.List_CheckboxWaffen.Count; a++)
             {
                 if (this.List_CheckboxWaffen[a].Bool_Checkbox == true)
                 {
-                    this.Schaden_Stärke_Player = (int)this.PlayerWaffenschaden[(a+1), (a + 1), 0, 0];
-                    this.Schaden_Struktur_Player = (int)this.PlayerWaffenschaden[(a + 1), 0, (a + 1), 0];
                     if (int_EnrgKond - (int)PlayerWaffenschaden[(a + 1), 0, 0, (a + 1)] > -1 && int_Munition - 1 > -1)
                     {
+                        this.Schaden_Stärke_Player = (int)this.PlayerWaffenschaden[(a+1), (a + 1), 0, 0];
+                        this.Schaden_Struktur_Player = (int)this.PlayerWaffenschaden[(a + 1), 0, (a + 1), 0];
                         this.int_EnrgKond = int_EnrgKond - (int)PlayerWaffenschaden[(a + 1), 0, 0, (a + 1)];
                         this.int_Munition = int_Munition - 1;
                     }
@@ -895,8 +902,8 @@ namespace Space_Opera.Game.Kampf
             else if (this.bool_Enemy_Schild_Down == true)
             {
                 
-                // Wenn die Panzerung-Aktuell groesser als der Bordgeschütz-Schaden ist, ziehe das Bordgeschütz-Schaden von der Panzerung-Aktuell ab.
-                if (this.Enemy_Panzerung_Aktuell > this.Schaden_Stärke_Player)
+                // Wenn die Panzerung-Aktuell groesser als der oder gleich dem Bordgeschütz-Schaden ist, ziehe das Bordgeschütz-Schaden von der Panzerung-Aktuell ab.
+                if (this.Enemy_Panzerung_Aktuell >= this.Schaden_Stärke_Player)
                 {
                     Enemy_Panzerung_Aktuell = Enemy_Panzerung_Aktuell - Schaden_Stärke_Player;
                 }
@@ -915,7 +922,7 @@ namespace Space_Opera.Game.Kampf
                 }
 
                 // Wenn die Panzerung-Aktuell gleich, oder kleiner wie 0 ist, ziehe das Bordgeschütz-Stärke von der Struktur-Aktuell ab.
-                if (Enemy_Panzerung_Aktuell <= 0)
+                else if (Enemy_Panzerung_Aktuell <= 0)
                 {
                     if (Enemy_Struktur_Aktuell > this.Schaden_Stärke_Player)
                     {

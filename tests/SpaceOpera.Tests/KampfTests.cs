@@ -101,30 +101,72 @@ namespace Space_Opera.Tests
             Assert.Equal((975f, 975f), s.ImSpiel(() => (kampf.player_Schild_Struktur_Aktuell, kampf.player_Schild_Stärke_Aktuell)));
             Assert.Equal(30, kampf.int_Munition);
 
-            // Bordgeschütze: die Schildstruktur deckt die Stärke anteilig, der Rest trifft die Panzerung
+            // Bordgeschütze: die Schildstruktur deckt die Stärke anteilig, der Rest trifft die Panzerung;
+            // gehalten und bewegt ist der Knopf eine Runde
             s.Klick(660, 287);
-            s.Klick(715, 357);
+            s.Halte(715, 357);
             Assert.Equal((175f, 85f, 100f, 200f), Gegner());
             Assert.Equal(29, kampf.int_Munition);
             s.Klick(715, 357);
             Assert.Equal((100f, 74.5f, 95.5f, 200f), Gegner());
 
-            // Raketen brechen den Schild, danach Panzerung, dann Struktur bis zum Sieg
+            // ohne Munition und ohne Waffe trifft nichts mehr
+            s.ImSpiel(() => kampf.int_Munition = 0);
+            s.Klick(715, 357);
+            s.ImSpiel(() => kampf.int_Munition = 28);
             s.Klick(660, 287);
+            s.Klick(715, 357);
+            Assert.Equal((100f, 74.5f, 95.5f, 200f), Gegner());
+
+            // Raketen brechen den Schild, danach Panzerung (der Überschuss einmal an die Struktur), dann Struktur bis zum Sieg
             s.Klick(660, 312);
             s.Klick(715, 357);
             Assert.Equal((0f, 0f, 20.5f, 200f), Gegner());
             Assert.True(s.ImSpiel(() => kampf.bool_Enemy_Schild_Down));
+            s.Klick(715, 357);
+            Assert.Equal((0f, 0f, 0f, 145.5f), Gegner());
             s.Klick(715, 357);
             Assert.Equal((0f, 0f, 0f, 70.5f), Gegner());
             Assert.False(s.ImSpiel(() => kampf.bool_Gewonnen));
             s.Klick(715, 357);
             Assert.Equal(0f, Gegner().Item4);
             Assert.True(s.ImSpiel(() => kampf.bool_Gewonnen));
-            Assert.Equal(25, kampf.int_Munition);
+            Assert.Equal(24, kampf.int_Munition);
+
+            // der Spieler: Panzerung genau so stark wie der Treffer, dann Struktur genau so stark: verloren, nicht gewonnen
+            s.Klick(660, 312);
+            s.ImSpiel(() =>
+            {
+                kampf.bool_Gewonnen = false;
+                kampf.player_Schild_Struktur_Aktuell = kampf.player_Schild_Stärke_Aktuell = 10;
+                kampf.player_Panzerung_Aktuell = 50;
+                kampf.Player_Struktur_Aktuell = 50;
+            });
+            (float, float, bool, bool) Spieler() => s.ImSpiel(() => (kampf.player_Panzerung_Aktuell, kampf.Player_Struktur_Aktuell, kampf.bool_Verloren, kampf.bool_Gewonnen));
+            s.Klick(715, 357);
+            Assert.Equal((25f, 50f, false, false), Spieler());
+            s.Klick(715, 357);
+            Assert.Equal((0f, 50f, false, false), Spieler());
+            s.Klick(715, 357);
+            Assert.Equal((0f, 25f, false, false), Spieler());
+            s.Klick(715, 357);
+            Assert.Equal((0f, 0f, true, false), Spieler());
+
+            // weniger Panzerung als der Treffer: nur der Überschuss trifft die Struktur
+            s.ImSpiel(() => { kampf.player_Panzerung_Aktuell = 10; kampf.Player_Struktur_Aktuell = 100; kampf.bool_Verloren = false; });
+            s.Klick(715, 357);
+            Assert.Equal((0f, 85f, false, false), Spieler());
 
             s.Klick(715, 407);
             Assert.True(s.ImSpiel(() => kampf.bool_Flucht));
+
+            // ein Fenster ohne Knöpfe lädt und rechnet ohne Fehler
+            s.ImSpiel(() =>
+            {
+                var fenster = new Helper.KampfBeginn { Buttons_sichtbar = false };
+                fenster.LoadContent(s.Content);
+                fenster.Update(new GameTime());
+            });
         });
     }
 }

@@ -165,6 +165,21 @@ namespace Space_Opera.Tests
             Bilder(3);
         }
 
+        /// <summary>Linke Taste über (x, y) halten und die Maus dabei etwas bewegen: das ist ein Klick, nicht mehrere.</summary>
+        public void Halte(int x, int y)
+        {
+            Zeige(x, y);
+            Xdotool("mousedown", "1");
+            for (int i = 0; i < 4; i++)
+            {
+                Bilder(2);
+                Xdotool("mousemove_relative", "--", i % 2 == 0 ? "2" : "-2", "0");
+            }
+            Bilder(3);
+            Xdotool("mouseup", "1");
+            Bilder(3);
+        }
+
         public void Taste(string taste, string gehalten = null)
         {
             if (gehalten != null)

@@ -116,7 +116,7 @@ namespace Space_Opera.Helper
             Window_Size_Inner.Height = Window_Size.Height - (Frame_Size * 2);
 
           // Close_Button
-            C_Button.CloseButton_Pos.X = Window_Size_Inner.X + Window_Size_Inner.Width - C_Button.CloseButton.Width;
+            C_Button.CloseButton_Pos.X = Window_Size_Inner.X + Window_Size_Inner.Width - C_Button.CloseButton_Pos.Width;
             C_Button.CloseButton_Pos.Y = Window_Size_Inner.Y;
 
           // Accept_Button
@@ -153,13 +153,13 @@ namespace Space_Opera.Helper
                     if (Visible_Frame02)
                     {
                     spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.DrawString(Data._Font10, Text_02, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 63), Color.White);
                     }
 
                 // Zeile 3
                     if (Visible_Frame03)
                     {
                     spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
-                    spritebatch.DrawString(Data._Font10, Text_02, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 63), Color.White);
                     }
 
                 spritebatch.DrawString(Data._Font10, Text_03, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 110), Color.White);

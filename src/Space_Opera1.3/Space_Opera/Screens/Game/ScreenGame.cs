@@ -529,7 +529,7 @@ namespace Space_Opera
                     KampfBeginn.Update(gametime);
                     Kampf.Update(gametime);
 
-                    if (mouseState.LeftButton == ButtonState.Pressed && mouse.MouseCursor_rect.Intersects(KampfBeginn.Button_01_Rect) && mouseState != mStateOld)
+                    if (mouseState.LeftButton == ButtonState.Pressed && mouse.MouseCursor_rect.Intersects(KampfBeginn.Button_01_Rect) && mouseState.LeftButton != mStateOld.LeftButton)
                     {
                         KampfBeginn.bool_FensterAnzeigen = false;
                     }
@@ -542,7 +542,7 @@ namespace Space_Opera
                 {
                     KampfEnde();
                 }
-                else if (Kampf.bool_Gewonnen)
+                else if (Kampf.bool_Gewonnen || Kampf.bool_Verloren)
                 {
                     KampfEnde();
                 }
@@ -1266,6 +1266,7 @@ namespace Space_Opera
         {
             bool_Gefecht_Aktiv = false;
             Kampf.bool_Gewonnen = false;
+            Kampf.bool_Verloren = false;
             Kampf.bool_Flucht = false;
             Kampf.bool_Enemy_Schild_Down = false;
 
@@ -1290,6 +1291,7 @@ namespace Space_Opera
                 if (AngriffProz >= angriffswert)
                 {
                     bool_Gefecht_Aktiv = true;
+                    KampfBeginn.bool_FensterAnzeigen = true;
 
                     Kampf.player_Schild_Stärke_Max = player_Schild_Stärke_Max;
                     Kampf.player_Schild_Stärke_Aktuell = player_Schild_Stärke_Aktuell;

@@ -245,10 +245,10 @@ namespace Space_Opera.screens.Game.GUI
             float float_Bar_Einheit_Schild_Struktur;
             float float_Bar_Aktuell_Schild_Struktur;
 
-            float_Bar_Einheit_Schild_Struktur = rect_Schild_Struktur_bar_background.Width / player_Schild_Struktur_Max;
+            float_Bar_Einheit_Schild_Struktur = player_Schild_Struktur_Max > 0 ? rect_Schild_Struktur_bar_background.Width / player_Schild_Struktur_Max : 0;
             float_Bar_Aktuell_Schild_Struktur = float_Bar_Einheit_Schild_Struktur * player_Schild_Struktur_Aktuell;
 
-            PW_Prozent_Schild_Struktur = ((player_Schild_Struktur_Aktuell / player_Schild_Struktur_Max) * 100);
+            PW_Prozent_Schild_Struktur = player_Schild_Struktur_Max > 0 ? ((player_Schild_Struktur_Aktuell / player_Schild_Struktur_Max) * 100) : 0;
             Count_Schild_Struktur = (float)Math.Round(PW_Prozent_Schild_Struktur, 2);
 
             rect_Schild_Struktur_bar_aktuell.Width = Convert.ToInt16(float_Bar_Aktuell_Schild_Struktur);
@@ -269,10 +269,10 @@ namespace Space_Opera.screens.Game.GUI
             float float_Bar_Einheit_Schild_Stärke;
             float float_Bar_Aktuell_Schild_Stärke;
 
-            float_Bar_Einheit_Schild_Stärke = rect_Schild_Stärke_bar_background.Width / player_Schild_Stärke_Max;
+            float_Bar_Einheit_Schild_Stärke = player_Schild_Stärke_Max > 0 ? rect_Schild_Stärke_bar_background.Width / player_Schild_Stärke_Max : 0;
             float_Bar_Aktuell_Schild_Stärke = float_Bar_Einheit_Schild_Stärke * player_Schild_Stärke_Aktuell;
 
-            PW_Prozent_Schild_Stärke = ((player_Schild_Stärke_Aktuell / player_Schild_Stärke_Max) * 100);
+            PW_Prozent_Schild_Stärke = player_Schild_Stärke_Max > 0 ? ((player_Schild_Stärke_Aktuell / player_Schild_Stärke_Max) * 100) : 0;
             Count_Schild_Stärke = (float)Math.Round(PW_Prozent_Schild_Stärke, 2);
 
             rect_Schild_Stärke_bar_aktuell.Width = Convert.ToInt16(float_Bar_Aktuell_Schild_Stärke);
@@ -292,10 +292,10 @@ namespace Space_Opera.screens.Game.GUI
             float float_Bar_Einheit_Panzerung;
             float float_Bar_Aktuell_Panzerung;
 
-            float_Bar_Einheit_Panzerung = rect_Panzerung_bar_background.Width / player_Panzerung_Max;
+            float_Bar_Einheit_Panzerung = player_Panzerung_Max > 0 ? rect_Panzerung_bar_background.Width / player_Panzerung_Max : 0;
             float_Bar_Aktuell_Panzerung = float_Bar_Einheit_Panzerung * player_Panzerung_Aktuell;
 
-            PW_Prozent_Panzerung = ((player_Panzerung_Aktuell / player_Panzerung_Max) * 100);
+            PW_Prozent_Panzerung = player_Panzerung_Max > 0 ? ((player_Panzerung_Aktuell / player_Panzerung_Max) * 100) : 0;
 
             Count_Panzerung = (float)Math.Round(PW_Prozent_Panzerung, 2);
 
@@ -316,10 +316,10 @@ namespace Space_Opera.screens.Game.GUI
             float float_Bar_Einheit_Struktur;
             float float_Bar_Aktuell_Struktur;
 
-            float_Bar_Einheit_Struktur = rect_Struktur_bar_background.Width / player_Schiff_Strukur_Max;
+            float_Bar_Einheit_Struktur = player_Schiff_Strukur_Max > 0 ? rect_Struktur_bar_background.Width / player_Schiff_Strukur_Max : 0;
             float_Bar_Aktuell_Struktur = float_Bar_Einheit_Struktur * player_Schiff_Struktur_Aktuell;
 
-            PW_Prozent_Struktur = ((player_Schiff_Struktur_Aktuell / player_Schiff_Strukur_Max) * 100);
+            PW_Prozent_Struktur = player_Schiff_Strukur_Max > 0 ? ((player_Schiff_Struktur_Aktuell / player_Schiff_Strukur_Max) * 100) : 0;
 
             Count_Struktur = (float)Math.Round(PW_Prozent_Struktur, 2);
 
@@ -343,7 +343,7 @@ namespace Space_Opera.screens.Game.GUI
             {
                 if (mState.LeftButton == ButtonState.Pressed &&
                    rect_Reparatur_Symbol.Intersects(M_Pos) &&
-                   mState != mStateOld)
+                   mState.LeftButton != mStateOld.LeftButton)
                 {
                     bool_Window_Reparatur_Vis = true;
                 }
@@ -354,13 +354,13 @@ namespace Space_Opera.screens.Game.GUI
                 Window_Reparatur.Update(gametime);
                 if (mState.LeftButton == ButtonState.Pressed &&
                    Window_Reparatur.Window_Frame_Reparatur.Button_01_Rect.Intersects(M_Pos) &&
-                   mState != mStateOld)
+                   mState.LeftButton != mStateOld.LeftButton)
                 {
                     bool_Window_Reparatur_Vis = false;
                 }
                 else if (mState.LeftButton == ButtonState.Pressed &&
                    Window_Reparatur.Window_Frame_Reparatur.CloseButton_Rect.Intersects(M_Pos) &&
-                   mState != mStateOld)
+                   mState.LeftButton != mStateOld.LeftButton)
                 {
                     bool_Window_Reparatur_Vis = false;
                 }

@@ -63,10 +63,10 @@ namespace Space_Opera.Helper
             {
                 bar_timer += gametime.ElapsedGameTime.TotalMilliseconds;        // zählt den Timer hoch
 
-                if (bar_timer >= _Max_tick)         // Checkt ob der BarTimer schon größer als der _Max_Tick ist
+                while (bar_timer >= _Max_tick && Counter < 100)         // Checkt ob der BarTimer schon größer als der _Max_Tick ist, so oft Schritte in die Zeit passen
                 {
-                    bar_Width_Helper += bar_tick;   // Die Pixelweite werden addiert einmalig
-                    bar_timer = 0;                  // bar_Timer wird auf 0 gesetzt
+                    bar_Width_Helper += bar_tick;   // Die Pixelweite werden je Schritt addiert
+                    bar_timer -= _Max_tick;         // bar_Timer behält die Restzeit für den nächsten Schritt
                     Counter += 1;                   // Count wird um 1 erhöht, dient zur zählung für 100 Druchläufe
                 }
             } // bar_start end

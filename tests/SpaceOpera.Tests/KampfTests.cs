@@ -71,6 +71,15 @@ namespace Space_Opera.Tests
 
             s.Klick(576, 630);
             Assert.False(Testspiel.Farbe(s.Pixel(522, 616), 50, 80, 150), "Reparaturfenster schließt nicht");
+
+            // ein Rahmen, dem (wie vom ScreenManager) nur die Module, noch keine Höchstwerte gegeben sind, rechnet ohne Fehler
+            s.ImSpiel(() =>
+            {
+                var rahmen = new screens.Game.GUI.RightFrame();
+                rahmen.LoadContent(s.Content);
+                rahmen.modul_bug_actual = rahmen.modul_rumpf_actual = rahmen.modul_antrieb_actual = Data._Pixel;
+                rahmen.Update(new GameTime());
+            });
         });
 
         [Fact]
@@ -102,8 +111,8 @@ namespace Space_Opera.Tests
             Assert.Equal(30, kampf.int_Munition);
 
             // Bordgeschütze: die Schildstruktur deckt die Stärke anteilig, der Rest trifft die Panzerung;
-            // gehalten und bewegt ist der Knopf eine Runde
-            s.Klick(660, 287);
+            // gehalten und bewegt sind Kästchen und Knopf ein Klick
+            s.Halte(660, 287);
             s.Halte(715, 357);
             Assert.Equal((175f, 85f, 100f, 200f), Gegner());
             Assert.Equal(29, kampf.int_Munition);

@@ -20,25 +20,33 @@ namespace Space_Opera.Tests
             Color[] schildVorher = s.Ausschnitt(SchildStaerkeMax);
 
             // erst ein Versuch mit zu wenig Ressourcen: Bauen ist grau und schließt das Fenster
-            s.Klick(120, 420);
+            // (die Liste öffnet auch, wenn die Maus beim Klick etwas wandert)
+            s.Halte(120, 420);
             s.Klick(65, 415);
-            Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 85, 85, 85), "Bauen-Button ohne Ressourcen nicht grau");
-            s.Klick(550, 505);
+            Assert.True(Testspiel.Farbe(s.Pixel(497, 523), 85, 85, 85), "Bauen-Button ohne Ressourcen nicht grau");
+            s.Klick(550, 537);
 
+            // mit offener Rumpfliste kostet ein Bau am Bug einmal
             s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
             s.Klick(120, 420);
+            s.Klick(520, 620);
             s.Klick(65, 415);
-            Assert.True(Testspiel.Farbe(s.Pixel(497, 491), 50, 80, 150), "Baufenster ohne aktiven Bauen-Button");
-            s.Klick(550, 505);
+            Assert.True(Testspiel.Farbe(s.Pixel(497, 523), 50, 80, 150), "Baufenster ohne aktiven Bauen-Button");
+            s.Klick(550, 537);
             Assert.Equal(new[] { 50, 25, 10 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[1], Player.RessList[3] }));
             Assert.NotEqual(vorher, s.Ausschnitt(PanzerungMax));
 
+            // ohne Baufenster baut ein Klick an seiner Stelle nichts
+            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
+            s.Klick(550, 537);
+            Assert.Equal(new[] { 100, 50, 50 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[1], Player.RessList[3] }));
+            s.Klick(520, 620);
+
             // ein zweites Stück am Heck erhöht wieder die Panzerung, nicht die Schildstärke
             Color[] nachBug = s.Ausschnitt(PanzerungMax);
-            s.ImSpiel(() => { Player.RessList[0] = 100; Player.RessList[1] = 50; Player.RessList[3] = 50; });
             s.Klick(1120, 420);
             s.Klick(1065, 415);
-            s.Klick(550, 505);
+            s.Klick(550, 537);
             Assert.NotEqual(nachBug, s.Ausschnitt(PanzerungMax));
             Assert.Equal(schildVorher, s.Ausschnitt(SchildStaerkeMax));
 

@@ -170,7 +170,7 @@ namespace Space_Opera.Tests
         {
             Zeige(x, y);
             Xdotool("mousedown", "1");
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 3; i++)
             {
                 Bilder(2);
                 Xdotool("mousemove_relative", "--", i % 2 == 0 ? "2" : "-2", "0");

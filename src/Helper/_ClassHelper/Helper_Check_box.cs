@@ -60,7 +60,7 @@ namespace Space_Opera.Helper
             // Bool_Checkbox auf true setzen bei -> wenn links auf den Button geklickt wird
             if (_Mstate.LeftButton == ButtonState.Pressed
                 && MRect.Intersects(Rect_Checkbox)
-                && mStateOld != _Mstate
+                && mStateOld.LeftButton != _Mstate.LeftButton
                 && Bool_Checkbox == false)
             {
                 Bool_Checkbox = true;   // geht auf True
@@ -69,7 +69,7 @@ namespace Space_Opera.Helper
             // sonst Bool_Checkbox auf false setzen
             else if (_Mstate.LeftButton == ButtonState.Pressed
                 && MRect.Intersects(Rect_Checkbox)
-                && mStateOld != _Mstate
+                && mStateOld.LeftButton != _Mstate.LeftButton
                 && Bool_Checkbox == true)
             {
                 Bool_Checkbox = false;   // geht auf false

@@ -72,7 +72,7 @@ public class FontDim10
         public void Draw(SpriteBatch spritebatch)
 		{
             spritebatch.Draw(this.Button, this.rect_Button_Pos, Color.White);
-            spritebatch.DrawString(Data._Font12, this.string_Button, this.verctor2_Pos_string, Color.White);
+            spritebatch.DrawString(Data._Font10, this.string_Button, this.verctor2_Pos_string, Color.White);
 		}
 	}
 }

@@ -66,8 +66,8 @@ namespace Space_Opera
             #region Deuterium
 			rect_pic_Deuterium.X = 110;
 			rect_pic_Deuterium.Y = pic_Menuframe.Height / 2 - Data._RessList_pic[1].Height / 2;
-			rect_pic_Deuterium.Width = Data._RessList_pic[0].Width;
-			rect_pic_Deuterium.Height = Data._RessList_pic[0].Height;
+			rect_pic_Deuterium.Width = Data._RessList_pic[1].Width;
+			rect_pic_Deuterium.Height = Data._RessList_pic[1].Height;
 
 			Data._Font10.MeasureString (Convert.ToString(Player.RessList[1]));
 			pos_txt_Deuterium.X = 130;

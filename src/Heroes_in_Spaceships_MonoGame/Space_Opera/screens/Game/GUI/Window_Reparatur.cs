@@ -275,7 +275,7 @@ namespace Space_Opera.screens.Game.GUI
 
             if (bool_SchildStärke_Rep && int_Engerie_Aktuell >= int_SchildStärke_Energie_Rep
                 && Button_Reparatur_SchildStärke.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
-                && mStateOld != mState)
+                && mStateOld.LeftButton != mState.LeftButton)
             {
                 int_Engerie_Aktuell -= int_SchildStärke_Energie_Rep;
                 player_Schild_Stärke_Aktuell = player_Schild_Stärke_Max;
@@ -298,7 +298,7 @@ namespace Space_Opera.screens.Game.GUI
 
             if (bool_SchildStruktur_Rep && int_Engerie_Aktuell >= int_SchildStruktur_Energie_Rep
                 && Button_Reparatur_SchildStruktur.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
-                && mStateOld != mState)
+                && mStateOld.LeftButton != mState.LeftButton)
             {
                 int_Engerie_Aktuell -= int_SchildStruktur_Energie_Rep;
                 player_Schild_Struktur_Aktuell = player_Schild_Struktur_Max;
@@ -323,7 +323,7 @@ namespace Space_Opera.screens.Game.GUI
             if (bool_Panzerung_Rep && int_Engerie_Aktuell >= int_Panzerzung_Energie_Rep                
                 && int_Metall_Aktuell >= int_Panzerzung_Metall_Rep
                 && Button_Reparatur_Panzerung.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
-                && mStateOld != mState)
+                && mStateOld.LeftButton != mState.LeftButton)
             {
                 int_Engerie_Aktuell -= int_Panzerzung_Energie_Rep;
                 int_Metall_Aktuell -= int_Panzerzung_Metall_Rep;
@@ -349,7 +349,7 @@ namespace Space_Opera.screens.Game.GUI
             if (bool_Struktur_Rep && int_Engerie_Aktuell >= int_Struktur_Energie_Rep
                 && int_Metall_Aktuell >= int_Struktur_Metall_Rep
                 && Button_Reparatur_Stuktur.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
-                && mStateOld != mState)
+                && mStateOld.LeftButton != mState.LeftButton)
             {
                 int_Engerie_Aktuell -= int_Struktur_Energie_Rep;
                 int_Metall_Aktuell -= int_Struktur_Metall_Rep;

@@ -539,7 +539,7 @@ namespace Space_Opera
                 Button_BacktoGame.Update(gametime);
                 
                 if (maus.MouseCursor_rect.Intersects(Button_Aussenhülle_View.rect_Button_Pos) && 
-                    mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                    mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
                 {
                     bool_Sichtbar_Aussenhülle = true;
                     bool_Sichtbar_Innenhülle = false;
@@ -548,7 +548,7 @@ namespace Space_Opera
                     Button_Aussenhülle_View.Button_Grey = true;
                 }
                 else if (maus.MouseCursor_rect.Intersects(Button_Innenhülle_View.rect_Button_Pos) && 
-                    mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                    mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
                 {
                     bool_Sichtbar_Aussenhülle = false;
                     bool_Sichtbar_Innenhülle = true;
@@ -607,12 +607,12 @@ namespace Space_Opera
             #region Anzeige List bei Click
 
             if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Bug_Anzeige == false && Modulslot_Rect_Panzerung_Bug.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Bug_Anzeige = true;
             }
             else if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Bug_Anzeige == true && Modulslot_Rect_Panzerung_Bug.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Bug_Anzeige = false;
             }
@@ -627,7 +627,7 @@ namespace Space_Opera
                 {
                     if (Modulliste_Bug_Rect_Panzerung[a].Intersects(maus.MouseCursor_rect)
                         && mState.LeftButton == ButtonState.Pressed && a != int_Panzerung_Bug_Level_Active
-                        && bool_Anzeige_Baufenster == false && mState != old_mState)
+                        && bool_Anzeige_Baufenster == false && mState.LeftButton != old_mState.LeftButton)
                     {
                         //Entferne Deaktivierungskommando
                         Window_Bau.Accept_Button.Button_Grey = false;
@@ -641,6 +641,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.pic_Verbessert.Clear();
+                        Window_Bau.int_Verbesser.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -666,7 +667,7 @@ namespace Space_Opera
                         Window_Bau.Window_Size.Width = 300 ;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
                         Window_Bau.Window_Size.Height = 0;
-                        Window_Bau.Window_Size.Height = 100 + Window_Bau.rect_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
+                        Window_Bau.Window_Size.Height = 100 + Window_Bau.pic_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
                         Window_Bau.Window_Size.Y = Data.Screen_Height_half - Window_Bau.Window_Size.Height / 2;
                         
                         Window_Bau.Ress_Nötig_rect_list();
@@ -700,7 +701,7 @@ namespace Space_Opera
             #region Baubutton
 
             if (Window_Bau.Button_01_Rect.Intersects(maus.MouseCursor_rect) && mState.LeftButton == ButtonState.Pressed
-                && old_mState != mState)
+                && old_mState.LeftButton != mState.LeftButton && bool_Anzeige_Baufenster == true && bool_Panzerungliste_Bug_Anzeige == true)
             {
                 if (Window_Bau.Accept_Button.Button_Grey == true)
                 {
@@ -738,12 +739,12 @@ namespace Space_Opera
             #region Anzeige List bei Click
 
             if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Rumpf_Anzeige == false && Modulslot_Rect_Panzerung_Rumpf.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Rumpf_Anzeige = true;
             }
             else if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Rumpf_Anzeige == true && Modulslot_Rect_Panzerung_Rumpf.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Rumpf_Anzeige = false;
             }
@@ -759,7 +760,7 @@ namespace Space_Opera
                 {
                     if (Modulliste_Rumpf_Rect_Panzerung[a].Intersects(maus.MouseCursor_rect)
                         && mState.LeftButton == ButtonState.Pressed && a != int_Panzerung_Rumpf_Level_Active
-                        && bool_Anzeige_Baufenster == false && mState != old_mState)
+                        && bool_Anzeige_Baufenster == false && mState.LeftButton != old_mState.LeftButton)
                     {
                         //Entferne Deaktivierungskommando
                         Window_Bau.Accept_Button.Button_Grey = false;
@@ -773,6 +774,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.pic_Verbessert.Clear();
+                        Window_Bau.int_Verbesser.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -798,7 +800,7 @@ namespace Space_Opera
                         Window_Bau.Window_Size.Width = 300;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
                         Window_Bau.Window_Size.Height = 0;
-                        Window_Bau.Window_Size.Height = 100 + Window_Bau.rect_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
+                        Window_Bau.Window_Size.Height = 100 + Window_Bau.pic_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
                         Window_Bau.Window_Size.Y = Data.Screen_Height_half - Window_Bau.Window_Size.Height / 2;
 
                         Window_Bau.Ress_Nötig_rect_list();
@@ -831,7 +833,7 @@ namespace Space_Opera
             #region Baubutton
 
             if (Window_Bau.Button_01_Rect.Intersects(maus.MouseCursor_rect) && mState.LeftButton == ButtonState.Pressed
-                && old_mState != mState)
+                && old_mState.LeftButton != mState.LeftButton && bool_Anzeige_Baufenster == true && bool_Panzerungliste_Rumpf_Anzeige == true)
             {
                 if (Window_Bau.Accept_Button.Button_Grey == true)
                 {
@@ -869,12 +871,12 @@ namespace Space_Opera
             #region Anzeige List bei Click
 
             if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Heck_Anzeige == false && Modulslot_Rect_Panzerung_Heck.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Heck_Anzeige = true;
             }
             else if (bool_Sichtbar_Aussenhülle == true && bool_Panzerungliste_Heck_Anzeige == true && Modulslot_Rect_Panzerung_Heck.Intersects(maus.MouseCursor_rect)
-                && mState.LeftButton == ButtonState.Pressed && mState != old_mState)
+                && mState.LeftButton == ButtonState.Pressed && mState.LeftButton != old_mState.LeftButton)
             {
                 bool_Panzerungliste_Heck_Anzeige = false;
             }
@@ -889,7 +891,7 @@ namespace Space_Opera
                 {
                     if (Modulliste_Heck_Rect_Panzerung[a].Intersects(maus.MouseCursor_rect)
                         && mState.LeftButton == ButtonState.Pressed && a != int_Panzerung_Heck_Level_Active
-                        && bool_Anzeige_Baufenster == false && mState != old_mState)
+                        && bool_Anzeige_Baufenster == false && mState.LeftButton != old_mState.LeftButton)
                     {
                         //Entferne Deaktivierungskommando
                         Window_Bau.Accept_Button.Button_Grey = false;
@@ -903,6 +905,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.pic_Verbessert.Clear();
+                        Window_Bau.int_Verbesser.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -928,7 +931,7 @@ namespace Space_Opera
                         Window_Bau.Window_Size.Width = 300;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
                         Window_Bau.Window_Size.Height = 0;
-                        Window_Bau.Window_Size.Height = 100 + Window_Bau.rect_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
+                        Window_Bau.Window_Size.Height = 100 + Window_Bau.pic_Rohstoffe_Liste_Benötigt.Count * 21 + 150;
                         Window_Bau.Window_Size.Y = Data.Screen_Height_half - Window_Bau.Window_Size.Height / 2;
 
                         Window_Bau.Ress_Nötig_rect_list();
@@ -960,7 +963,7 @@ namespace Space_Opera
             #region Baubutton
 
             if (Window_Bau.Button_01_Rect.Intersects(maus.MouseCursor_rect) && mState.LeftButton == ButtonState.Pressed
-                && old_mState != mState)
+                && old_mState.LeftButton != mState.LeftButton && bool_Anzeige_Baufenster == true && bool_Panzerungliste_Heck_Anzeige == true)
             {
                 if (Window_Bau.Accept_Button.Button_Grey == true)
                 {
@@ -996,11 +999,11 @@ namespace Space_Opera
         //Zeige Module der Reaktor-Module im Slot
         private MouseState Antriebsektion_Reaktor(MouseState mState)
         {
-            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(modulSlot_Reaktor_rect) && old_mState != mState && !ModulSlot_Click)
+            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(modulSlot_Reaktor_rect) && old_mState.LeftButton != mState.LeftButton && !ModulSlot_Click)
             {
                 ModulSlot_Click = true;
             }
-            else if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(modulSlot_Reaktor_rect) && old_mState != mState && ModulSlot_Click)
+            else if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(modulSlot_Reaktor_rect) && old_mState.LeftButton != mState.LeftButton && ModulSlot_Click)
             {
                 ModulSlot_Click = false;
             }
@@ -1024,7 +1027,7 @@ namespace Space_Opera
 
         private MouseState UpgradeBugButton_Action(GameTime gametime, MouseState mState)
         {
-            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Bug.rect_Button_Pos) && old_mState != mState)
+            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Bug.rect_Button_Pos) && old_mState.LeftButton != mState.LeftButton)
             {
                 bugliste_actual = bugliste_actual + 1;
 
@@ -1068,7 +1071,7 @@ namespace Space_Opera
 
         private MouseState UpgradeRumpfButton_Action(GameTime gametime, MouseState mState)
         {
-            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Rumpf.rect_Button_Pos) && old_mState != mState)
+            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Rumpf.rect_Button_Pos) && old_mState.LeftButton != mState.LeftButton)
             {
                 rumpfliste_actual = rumpfliste_actual + 1;
 
@@ -1112,7 +1115,7 @@ namespace Space_Opera
 
         private MouseState UpgradeAntriebButton_Action(GameTime gametime, MouseState mState)
         {
-            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Antrieb.rect_Button_Pos) && old_mState != mState)
+            if (old_mState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(Button_Upgrade_Antrieb.rect_Button_Pos) && old_mState.LeftButton != mState.LeftButton)
             {
                 antriebliste_actual = antriebliste_actual + 1;
 

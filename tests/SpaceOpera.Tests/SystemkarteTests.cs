@@ -63,15 +63,23 @@ namespace Space_Opera.Tests
             s.Klick(710, 208);
             s.WarteBis(() => File.Exists(Sektorkarte), "Sektorkarte geschrieben", 1200);
             s.Bilder(5);
-            Assert.True(Testspiel.Farbe(s.Pixel(517, 441), 50, 80, 150), "kein Abbauen-Button im Scanfenster");
-            s.Klick(870, 225);
-            Assert.False(Testspiel.Farbe(s.Pixel(517, 441), 50, 80, 150), "Scanfenster bleibt offen");
+            Assert.True(Testspiel.Farbe(s.Pixel(462, 496), 50, 80, 150), "kein Abbauen-Button im Scanfenster");
+            s.Klick(815, 280);
+            Assert.False(Testspiel.Farbe(s.Pixel(462, 496), 50, 80, 150), "Scanfenster bleibt offen");
         });
 
         [Fact]
         public void Scan_eines_duennen_Asteroidenfeldes_legt_so_viel_dichtes_Erz_in_den_Sektor_wie_er_meldet() => Starte(s =>
         {
             s.NeuesSpiel();
+            // erst ein anderes Feld scannen und mit offenem Ergebnis weiterfliegen
+            Fliege(s, "d");
+            s.Zeitraffer = 10;
+            s.Klick(710, 208);
+            s.WarteBis(() => File.Exists(Sektorkarte), "Sektorkarte geschrieben", 1200);
+            File.Delete(Sektorkarte);
+            s.Zeitraffer = 1;
+            Fliege(s, "a");
             Fliege(s, "s");
             Assert.Equal((25, 130), (X(s), Y(s)));
             s.Zeitraffer = 10;
@@ -83,7 +91,11 @@ namespace Space_Opera.Tests
             object spielbildschirm = typeof(ScreenManager).GetField("ScGame", privat).GetValue(typeof(Game1).GetField("ScManager", privat).GetValue(s));
             int erzDicht = s.ImSpiel(() => ((map)typeof(ScreenGame).GetField("Map", privat).GetValue(spielbildschirm)).SysCrea_ErzDicht);
             Assert.True(erzDicht > 0, "der Scan meldet kein dichtes Erz");
-            Assert.Equal(erzDicht, File.ReadAllLines(Sektorkarte).Skip(4).Count(f => f == "5"));
+            string[] felder = File.ReadAllLines(Sektorkarte).Skip(4).ToArray();
+            Assert.Equal(erzDicht, felder.Count(f => f == "5"));
+            // das Fenster listet genau die Mengen dieses Sektors, nichts vom ersten Scan
+            var fenster = (screens.Game.Win_RessAbbau)typeof(ScreenGame).GetField("Scannfenster", privat).GetValue(spielbildschirm);
+            Assert.Equal(Enumerable.Range(2, 4).Select(k => felder.Count(f => f == k.ToString())), s.ImSpiel(() => fenster.int_Ress_Vorhanden.ToArray()));
         });
 
         [Fact]
@@ -94,7 +106,7 @@ namespace Space_Opera.Tests
             s.Zeitraffer = 10;
             s.Klick(710, 208);
             s.WarteBis(() => File.Exists(Sektorkarte), "Sektorkarte geschrieben", 1200);
-            s.Klick(570, 455);
+            s.Klick(515, 510);
             Assert.Equal(Sektorkarte, s.ImSpiel(() => map.AktivesSystem));
 
             // zum nächsten Ressourcenfeld des Sektors fliegen (im Sektor greift niemand an)
@@ -182,6 +194,25 @@ namespace Space_Opera.Tests
                     fenster.LoadContent(s.Content);
                     fenster.LoadMap();
                 }
+
+                // eine Karte, breiter als hoch, zeilenweise: beide Leser lesen und zeichnen sie, und ein Zufallssektor bleibt in ihr
+                File.WriteAllLines(Sektorkarte, new[] { "3", "2", "30", "30", "1", "2", "3", "4", "5", "1" });
+                karte.LoadMap();
+                Assert.Equal((2, 3, 4), (karte.layer.GetLength(0), karte.layer.GetLength(1), karte.layer[1, 0]));
+                var zeichner = new Microsoft.Xna.Framework.Graphics.SpriteBatch(s.GraphicsDevice);
+                karte.TileSetAufteiler(karte.Set);
+                zeichner.Begin();
+                karte.MapDraw(zeichner);
+                zeichner.End();
+                var kleineKarte = new screens.Game.Win_RessAbbau();
+                kleineKarte.LoadContent(s.Content);
+                kleineKarte.LoadMap();
+                kleineKarte.Draw(zeichner);
+
+                (karte.SysCrea_DeutDünn, karte.SysCrea_DeutDicht, karte.SysCrea_ErzDünn, karte.SysCrea_ErzDicht) = (2, 1, 1, 1);
+                karte.RandomMapCreation_DichtesAsteroidenFeld();
+                karte.LoadMap();
+                Assert.Equal(new[] { 1, 2, 1, 1, 1 }, Enumerable.Range(1, 5).Select(k => karte.layer.Cast<int>().Count(f => f == k)));
             });
         });
 

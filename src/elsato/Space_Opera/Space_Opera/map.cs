@@ -99,9 +99,9 @@ namespace Space_Opera
         public void MapDraw(SpriteBatch spritebatch)
         {
             //Tiles zeichnen
-            for (int i = 0; i < mapHeight; i++)
+            for (int i = 0; i < mapWidth; i++)
             {
-                for (int j = 0; j < mapWidth; j++)
+                for (int j = 0; j < mapHeight; j++)
                 {
                     bounds = tileSet[layer[j, i] - 1];
                     spritebatch.Draw(Set, new Vector2(MapStartDraw.X + i * tileWidth, MapStartDraw.Y + j * tileHeight), bounds, Color.White);
@@ -114,7 +114,7 @@ namespace Space_Opera
                 spritebatch.Draw(gitter, new Rectangle((int)MapStartDraw.X + tileWidth * spalte, (int)MapStartDraw.Y, 1, tileHeight * mapHeight), Data.Frame_Border);
                 for (int zeile = 0; zeile < mapHeight + 1; zeile++)
                 {
-                    spritebatch.Draw(gitter, new Rectangle((int)MapStartDraw.X, (int)MapStartDraw.Y + tileWidth * zeile, tileWidth * mapWidth, 1), Data.Frame_Border);
+                    spritebatch.Draw(gitter, new Rectangle((int)MapStartDraw.X, (int)MapStartDraw.Y + tileHeight * zeile, tileWidth * mapWidth, 1), Data.Frame_Border);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace Space_Opera
                 spritebatch.Draw(gitter, new Rectangle((int)TileMapInfoPos.X + tileWidth * spalte, (int)TileMapInfoPos.Y, 1, tileHeight), Data.Frame_Border);
                 for (int zeile = 0; zeile < 2; zeile++)
                 {
-                    spritebatch.Draw(gitter, new Rectangle((int)TileMapInfoPos.X, (int)TileMapInfoPos.Y + tileWidth * zeile, tileWidth, 1), Data.Frame_Border);
+                    spritebatch.Draw(gitter, new Rectangle((int)TileMapInfoPos.X, (int)TileMapInfoPos.Y + tileHeight * zeile, tileWidth, 1), Data.Frame_Border);
                 }
             }
         }
@@ -150,11 +150,11 @@ namespace Space_Opera
             tileWidth = Convert.ToInt32(InputMapFile.ReadLine());
             tileHeight = Convert.ToInt32(InputMapFile.ReadLine());
 
-            layer = new int[mapWidth, mapHeight];
+            layer = new int[mapHeight, mapWidth];
 
-            for (int z = 0; z < mapWidth; z++)
+            for (int z = 0; z < mapHeight; z++)
             {
-                for (int j = 0; j < mapHeight; j++)
+                for (int j = 0; j < mapWidth; j++)
                 {
                     layer[z, j] = Convert.ToInt32(InputMapFile.ReadLine());
                 }
@@ -208,6 +208,7 @@ namespace Space_Opera
                     _TempMap[x, y] = 1;
                 }
             }
+            RandomPos();
 
             int count_DeutDünn = 0;
             while (count_DeutDünn < SysCrea_DeutDünn)
@@ -251,9 +252,9 @@ namespace Space_Opera
                 }
             }
 
-            if (System.IO.File.Exists("content\\map\\temp.txt"))
+            if (System.IO.File.Exists("content/content/map/temp.txt"))
             {
-                System.IO.File.Delete("content\\map\\temp.txt");
+                System.IO.File.Delete("content/content/map/temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
             System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
@@ -289,6 +290,7 @@ namespace Space_Opera
                     _TempMap[x, y] = 1;
                 }
             }
+            RandomPos();
 
             int count_DeutDünn = 0;
             while (count_DeutDünn < SysCrea_DeutDünn)
@@ -332,9 +334,9 @@ namespace Space_Opera
                 }
             }
 
-            if (System.IO.File.Exists("content\\map\\temp.txt"))
+            if (System.IO.File.Exists("content/content/map/temp.txt"))
             {
-                System.IO.File.Delete("content\\map\\temp.txt");
+                System.IO.File.Delete("content/content/map/temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
             System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
@@ -370,6 +372,7 @@ namespace Space_Opera
                     _TempMap[x, y] = 1;
                 }
             }
+            RandomPos();
 
             int count_DeutDünn = 0;
             while (count_DeutDünn < SysCrea_DeutDünn)
@@ -427,9 +430,9 @@ namespace Space_Opera
                 }
             }
 
-            if (System.IO.File.Exists("content\\map\\temp.txt"))
+            if (System.IO.File.Exists("content/content/map/temp.txt"))
             {
-                System.IO.File.Delete("content\\map\\temp.txt");
+                System.IO.File.Delete("content/content/map/temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
             System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
@@ -465,6 +468,7 @@ namespace Space_Opera
                     _TempMap[x, y] = 1;
                 }
             }
+            RandomPos();
 
             int count_DeutDünn = 0;
             while (count_DeutDünn < SysCrea_DeutDünn)
@@ -522,9 +526,9 @@ namespace Space_Opera
                 }
             }
 
-            if (System.IO.File.Exists("content\\map\\temp.txt"))
+            if (System.IO.File.Exists("content/content/map/temp.txt"))
             {
-                System.IO.File.Delete("content\\map\\temp.txt");
+                System.IO.File.Delete("content/content/map/temp.txt");
             }
             #region Schreibe Map mit zufälligem Planeten
             System.IO.StreamWriter OutputMapFile = new System.IO.StreamWriter("content/content/map/temp.txt");
@@ -549,8 +553,8 @@ namespace Space_Opera
 
         private void RandomPos()
         {
-            int_X = RandomX.Next(0, 20);
-            int_Y = RandomY.Next(0, 20);
+            int_X = RandomX.Next(0, mapWidth);
+            int_Y = RandomY.Next(0, mapHeight);
         }
     }
 }

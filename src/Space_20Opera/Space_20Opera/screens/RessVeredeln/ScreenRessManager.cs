@@ -100,8 +100,8 @@ namespace Space_Opera
             MouseState mOld = Mouse.GetState();
             if (ScreenManager.mCurrentScreen == ScreenManager.Screen.GameRessManager)
             {
-                W_Munition.int_Ress_Umwaldung_Vor.Insert(0, Player.RessList[0]);
-                W_Munition.int_Ress_Umwaldung_Vor.Insert(1, Player.RessList[3]);
+                W_Munition.int_Ress_Umwaldung_Vor[0] = Player.RessList[0];
+                W_Munition.int_Ress_Umwaldung_Vor[1] = Player.RessList[3];
                 W_Munition.Update(gametime);
 
                 #region Konvertierung 1
@@ -210,8 +210,8 @@ namespace Space_Opera
                 #region Konvertierung 1 Button
 
                 if (mouse.MouseCursor_rect.Intersects(rect_Button_ErzPlus) &&
-                    mouse.mouse_Old.LeftButton == ButtonState.Pressed && count_txt_Ben_Roherz + 5 < Player.RessList[2]
-                    && Player.RessList[0] >= count_txt_Ben_Energie && RessFrame.count_Ress_Lager <= RessFrame.count_Ress_Lager + count_Konvertierung_Roherz && mState != mOld)
+                    mouse.mouse_Old.LeftButton == ButtonState.Pressed && count_txt_Ben_Roherz + 5 <= Player.RessList[2]
+                    && Player.RessList[0] > count_txt_Ben_Energie && RessFrame.count_Ress_Lager <= RessFrame.count_Ress_Lager + count_Konvertierung_Roherz && mState.LeftButton != mOld.LeftButton)
                 {
                     count_Konvertierung_Roherz++;
                     count_txt_Ben_Energie++;
@@ -220,7 +220,7 @@ namespace Space_Opera
                     
                 }
                 else
-                    if (mouse.MouseCursor_rect.Intersects(rect_Button_ErzMinus) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && count_Konvertierung_Roherz > 0 && mState != mOld )
+                    if (mouse.MouseCursor_rect.Intersects(rect_Button_ErzMinus) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && count_Konvertierung_Roherz > 0 && mState.LeftButton != mOld.LeftButton )
                 {
                     count_Konvertierung_Roherz--;
                     count_txt_Ben_Energie--;
@@ -230,7 +230,7 @@ namespace Space_Opera
                 }
 
                 if (mouse.MouseCursor_rect.Intersects(Konv1Start.rect_Button_Pos) &&
-                    mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld)
+                    mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton)
                 {
                     Player.RessList[3] = Player.RessList[3] + count_Konvertierung_Roherz;
                     Player.RessList[2] = Player.RessList[2] - count_txt_Ben_Roherz;
@@ -258,12 +258,12 @@ namespace Space_Opera
 
                 #region Munition Herstellung
 
-                if (mouse.MouseCursor_rect.Intersects(W_Munition.rect_kleiner) && mState.LeftButton == ButtonState.Pressed && W_Munition.int_Count_Durchlauf > 0 && mState != mOld)
+                if (mouse.MouseCursor_rect.Intersects(W_Munition.rect_kleiner) && mState.LeftButton == ButtonState.Pressed && W_Munition.int_Count_Durchlauf > 0 && mState.LeftButton != mOld.LeftButton)
                     W_Munition.int_Count_Durchlauf--;
-                if (mouse.MouseCursor_rect.Intersects(W_Munition.rect_größer) && mState.LeftButton == ButtonState.Pressed && W_Munition.int_Count_Durchlauf > -1 && mState != mOld)
+                if (mouse.MouseCursor_rect.Intersects(W_Munition.rect_größer) && mState.LeftButton == ButtonState.Pressed && W_Munition.int_Count_Durchlauf > -1 && mState.LeftButton != mOld.LeftButton)
                     W_Munition.int_Count_Durchlauf++;
-                if (W_Munition.int_Ress_Umwaldung_Vor[0] > W_Munition.int_Ress_Umwaldung_Nötig[0] && W_Munition.int_Ress_Umwaldung_Vor[1] > W_Munition.int_Ress_Umwaldung_Nötig[1]
-                    && mState.LeftButton == ButtonState.Pressed && mouse.MouseCursor_rect.Intersects(W_Munition.Button_01_Rect) && mState != mOld)
+                if (W_Munition.int_Ress_Umwaldung_Vor[0] >= W_Munition.int_Ress_Umwaldung_Nötig[0] && W_Munition.int_Ress_Umwaldung_Vor[1] >= W_Munition.int_Ress_Umwaldung_Nötig[1]
+                    && mState.LeftButton == ButtonState.Pressed && mouse.MouseCursor_rect.Intersects(W_Munition.Button_01_Rect) && mState.LeftButton != mOld.LeftButton)
                 {
                     Player.RessList[0] = Player.RessList[0] - W_Munition.int_Ress_Umwaldung_Nötig[0];
                     Player.RessList[3] = Player.RessList[3] - W_Munition.int_Ress_Umwaldung_Nötig[1];

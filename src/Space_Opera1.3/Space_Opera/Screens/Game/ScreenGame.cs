@@ -792,7 +792,7 @@ namespace Space_Opera
         {
             if (SysEbene == "Sektor")
             {
-                if (mouse.MouseCursor_rect.Intersects(Button_Scannen.rect_Button_Pos) && mouseState.LeftButton == ButtonState.Pressed && mouseState != mStateOld)
+                if (mouse.MouseCursor_rect.Intersects(Button_Scannen.rect_Button_Pos) && mouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton != mStateOld.LeftButton)
                 {
                     TileAbbauInfo();
                     if (Convert.ToInt16(Map.ShipOverTileNo) == 2)
@@ -828,7 +828,7 @@ namespace Space_Opera
                         }
                     }
                 }
-                if (mouse.MouseCursor_rect.Intersects(rct_SysUp) && mouseState.LeftButton == ButtonState.Pressed && mouseState != mStateOld)
+                if (mouse.MouseCursor_rect.Intersects(rct_SysUp) && mouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton != mStateOld.LeftButton)
                 {
                     map.AktivesSystem = map.SystListe[0];
                     Map.LoadMap();
@@ -895,11 +895,11 @@ namespace Space_Opera
                 pic_Deuteriumnutzung = Data._BoxAuswahl[1];
             }
 
-            if (mouse.MouseCursor_rect.Intersects(pos_Button_DeuteriumBox) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld != mouseState && EnergieverwaltungList[0] == false)
+            if (mouse.MouseCursor_rect.Intersects(pos_Button_DeuteriumBox) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld.LeftButton != mouseState.LeftButton && EnergieverwaltungList[0] == false)
             {
                 EnergieverwaltungList[0] = true;
             }
-            else if (mouse.MouseCursor_rect.Intersects(pos_Button_DeuteriumBox) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld != mouseState && EnergieverwaltungList[0] == true)
+            else if (mouse.MouseCursor_rect.Intersects(pos_Button_DeuteriumBox) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld.LeftButton != mouseState.LeftButton && EnergieverwaltungList[0] == true)
             {
                 EnergieverwaltungList[0] = false;
             }
@@ -968,7 +968,7 @@ namespace Space_Opera
             scannBar = false;
             bar_scannAktuel = 0;
             bool_Abbaufenster = false;
-            Scannfenster.Ress_Vorhanden.Clear();
+            Scannfenster.Clear();
             Angriffswahrscheinlichkeit();
         }
 
@@ -1022,8 +1022,8 @@ namespace Space_Opera
 
             Scannfenster.Window_Size.Width = 370;
             Scannfenster.Window_Size.Height = 260;
-            Scannfenster.Window_Size.X = 640 - Scannfenster.Window_Size.Height / 2;
-            Scannfenster.Window_Size.Y = 400 - Scannfenster.Window_Size.Width / 2;
+            Scannfenster.Window_Size.X = 640 - Scannfenster.Window_Size.Width / 2;
+            Scannfenster.Window_Size.Y = 400 - Scannfenster.Window_Size.Height / 2;
 
             if (this.scannBar == true)
             {
@@ -1194,7 +1194,7 @@ namespace Space_Opera
                 }
 
 
-                if (scannCompled == true && mouse.MouseCursor_rect.Intersects(Scannfenster.rect_Button_Abbauen) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mStateOld != mouse.mouse_Old)
+                if (scannCompled == true && mouse.MouseCursor_rect.Intersects(Scannfenster.rect_Button_Abbauen) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mStateOld.LeftButton != mouse.mouse_Old.LeftButton)
                 {
 
                     map.PlayerPosOld.X = map.PlayerPos_List[1];
@@ -1210,7 +1210,7 @@ namespace Space_Opera
                     scannBar = false;
                     bar_scannAktuel = 0;
                 }
-                if (mouse.MouseCursor_rect.Intersects(Scannfenster.CloseButton_Rect) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld != mouseState)
+                if (mouse.MouseCursor_rect.Intersects(Scannfenster.CloseButton_Rect) && mStateOld.LeftButton == ButtonState.Pressed && mStateOld.LeftButton != mouseState.LeftButton)
                 {
                     bool_Abbaufenster = false;
                     scannCompled = false;

@@ -146,12 +146,12 @@ namespace Space_Opera.screens.Game
 
             TileSetAufteiler(Set);
 
-            layer = new int[mapWidth, mapHeight];
-            for (int x = 0; x < mapWidth; x++)
+            layer = new int[mapHeight, mapWidth];
+            for (int y = 0; y < mapHeight; y++)
             {
-                for (int y = 0; y < mapHeight; y++)
+                for (int x = 0; x < mapWidth; x++)
                 {
-                    layer[x, y] = Convert.ToInt32(file.ReadLine());
+                    layer[y, x] = Convert.ToInt32(file.ReadLine());
                 }
             }
 
@@ -164,6 +164,7 @@ namespace Space_Opera.screens.Game
             Ress_Vorhanden.Clear();
             int_Ress_Vorhanden.Clear();
             rect_Ress_Vorhanden.Clear();
+            string_Ress_Vorhanden_Pos.Clear();
         }
 
         public void Draw(SpriteBatch spritebatch)

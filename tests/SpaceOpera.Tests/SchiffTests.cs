@@ -80,6 +80,16 @@ namespace Space_Opera.Tests
             s.Klick(60, 778);
             s.Klick(75, 45);
             Assert.True(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung nach der Legierungsforschung nicht in der Schiffskonfiguration");
+
+            // eine Forschung ab Level 1 braucht mehr Punkte als die Grundzahl: ihr Balken wächst trotzdem vom Anfang an
+            s.ImSpiel(() =>
+            {
+                var forschung = new screens.Game.Win_Forschung { num_FP_Basis = 1000, num_Forschungs_lvl = 1, FP = 25 };
+                forschung.LoadContent(s.Content);
+                forschung.Forschung_Starten = true;
+                forschung.Update(new GameTime(System.TimeSpan.FromSeconds(1), System.TimeSpan.FromSeconds(1)));
+                Assert.InRange(forschung.bar_Width_Helper, 0.1, 10);
+            });
         });
 
         [Fact]

@@ -49,6 +49,7 @@ namespace Space_Opera.Tests
 
             s.Klick(225, 45);
             Assert.True(Testspiel.Farbe(s.Pixel(1150, 188), 40, 40, 40), "abgeschlossene Legierung fehlt nach dem Laden");
+            Assert.True(Testspiel.Farbe(s.Pixel(26, 316), 85, 85, 85), "Legierung auf höchstem Level lässt sich nach dem Laden noch starten");
             s.Klick(60, 778);
             s.Klick(75, 45);
             s.Klick(120, 420);   // Liste der Panzerungen am Bug aufklappen

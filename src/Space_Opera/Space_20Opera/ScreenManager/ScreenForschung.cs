@@ -130,7 +130,7 @@ namespace Space_Opera
                         //Forschung kann Starten wenn der Forschungslevel unter dem maximalen Forschungslevel liegt
 
                         //Forschung Starten
-                        if (mouse.MouseCursor_rect.Intersects(Grundlagen_offen.Liste_Grundlagenforschungen[a].rect_Button_Starten) && m_State.LeftButton == ButtonState.Pressed && bool_Forschung_läuft == true && m_State != m_Old_State)
+                        if (mouse.MouseCursor_rect.Intersects(Grundlagen_offen.Liste_Grundlagenforschungen[a].rect_Button_Starten) && m_State.LeftButton == ButtonState.Pressed && bool_Forschung_läuft == true && m_State.LeftButton != m_Old_State.LeftButton)
                         {
                             Meldung.Window_Size.Width = 250;
                             Meldung.Window_Size.Height = 150;
@@ -140,7 +140,7 @@ namespace Space_Opera
 
                             Meldung_sichtbar = true;
                         }
-                        if (mouse.MouseCursor_rect.Intersects(Grundlagen_offen.Liste_Grundlagenforschungen[a].rect_Button_Starten) && m_State.LeftButton == ButtonState.Pressed && bool_Forschung_läuft == false && Grundlagen_offen.Liste_Grundlagenforschungen[a].num_Forschungs_lvl < Grundlagen_offen.List_Forschungen_Max_Level[a] && m_State != m_Old_State)
+                        if (mouse.MouseCursor_rect.Intersects(Grundlagen_offen.Liste_Grundlagenforschungen[a].rect_Button_Starten) && m_State.LeftButton == ButtonState.Pressed && bool_Forschung_läuft == false && Grundlagen_offen.Liste_Grundlagenforschungen[a].num_Forschungs_lvl < Grundlagen_offen.List_Forschungen_Max_Level[a] && m_State.LeftButton != m_Old_State.LeftButton)
                         {
                             //Forschungspunkte erst hier an jeweiliges Forschungsobjekt übergeben
                             Grundlagen_offen.Liste_Grundlagenforschungen[a].FP = Forschungspunkte;
@@ -278,19 +278,19 @@ namespace Space_Opera
         {
             if (ScreenManager.mCurrentScreen == ScreenManager.Screen.GameForschung)
             {
-                if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[0].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State != m_State)
+                if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[0].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State.LeftButton != m_State.LeftButton)
                 {
                     bool_Anzeige_Grundlagen = true;
                     bool_Anzeige_Entwicklungen = false;
                     bool_Anzeige_Prototypen = false;
                 }
-                else if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[1].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State != m_State)
+                else if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[1].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State.LeftButton != m_State.LeftButton)
                 {
                     bool_Anzeige_Grundlagen = false;
                     bool_Anzeige_Entwicklungen = true;
                     bool_Anzeige_Prototypen = false;
                 }
-                else if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[2].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State != m_State)
+                else if (mouse.MouseCursor_rect.Intersects(Button_Forschung_Kategorie[2].rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && m_Old_State.LeftButton != m_State.LeftButton)
                 {
                     bool_Anzeige_Grundlagen = false;
                     bool_Anzeige_Entwicklungen = false;
@@ -307,11 +307,11 @@ namespace Space_Opera
         }
         void Meldungsfenster_Schließen(MouseState m_State)
         {
-            if (mouse.MouseCursor_rect.Intersects(Meldung.Button_01_Rect) && m_State.LeftButton == ButtonState.Pressed && Meldung_sichtbar == true && m_State != m_Old_State)
+            if (mouse.MouseCursor_rect.Intersects(Meldung.Button_01_Rect) && m_State.LeftButton == ButtonState.Pressed && Meldung_sichtbar == true && m_State.LeftButton != m_Old_State.LeftButton)
             {
                 Meldung_sichtbar = false;
             }
-            if (mouse.MouseCursor_rect.Intersects(Meldung.CloseButton_Rect) && m_State.LeftButton == ButtonState.Pressed && Meldung_sichtbar == true && m_State != m_Old_State)
+            if (mouse.MouseCursor_rect.Intersects(Meldung.CloseButton_Rect) && m_State.LeftButton == ButtonState.Pressed && Meldung_sichtbar == true && m_State.LeftButton != m_Old_State.LeftButton)
             {
                 Meldung_sichtbar = false;
             }
@@ -344,6 +344,7 @@ namespace Space_Opera
                     Grundlagen_offen.Liste_Grundlagenforschungen[a].num_Forschungs_lvl = Data.Grundlagen_Forschung_Level_save[a];
                     Grundlagen_offen.Liste_Grundlagenforschungen[a].ForschungsDauer();
                 }
+                Grundlagen_offen.Forschungen_Möglich();
 
                 ArmorLevel_Count = Grundlagen_offen.Liste_Grundlagenforschungen[1].num_Forschungs_lvl;
 

@@ -296,7 +296,7 @@ namespace Space_Opera.screens.Game
 					num_FP_erforscht = num_FP_erforscht - FP;
 					ForschungsDauer();
 
-					Debug1 = (float)num_FP_erforscht / num_FP_Basis;
+					Debug1 = (float)num_FP_erforscht / num_FP_nötig;
 					Debug1 = 100 - (Debug1 * 100);
 					bar_Width_Helper = Debug1 * 1.96;
 				}

@@ -216,7 +216,7 @@ namespace Space_Opera.Game.Forschung
                 }
                 if (i > 0)
                 {
-                    List_Legierung_Abgeschlossen_Anzeige[i].Window_Size.Y = ((int)pos_Forschung_abgeschlossen.Y + rect_Forschung_Legierung_abgeschlossen.Height + num_Logistik_Legierung_Abstand); //Fenster Ausrichtung
+                    List_Legierung_Abgeschlossen_Anzeige[i].Window_Size.Y = List_Legierung_Abgeschlossen_Anzeige[i - 1].Window_Size.Bottom + 4; //Fenster Ausrichtung unter dem vorigen
                 }
             }
             #endregion

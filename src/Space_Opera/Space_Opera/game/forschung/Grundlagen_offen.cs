@@ -140,6 +140,7 @@ namespace Space_Opera.Game.Forschung
                 {
                     Liste_Grundlagenforschungen[i].num_Forschungs_lvl = ScreenLoad.Grundlagen_ForschungLevel[i];
                 }
+                Forschungen_Möglich();
                 ScreenLoad.bool_load_true = false;
             }
 

@@ -158,11 +158,11 @@ namespace Space_Opera
                     } break;
                 case Screen.Titel:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(new Rectangle(0,0,Data.Screen_Width, Data.Screen_Height))&& mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(new Rectangle(0,0,Data.Screen_Width, Data.Screen_Height))&& mouseState.LeftButton != mouseOld.LeftButton)
                        {
                             mCurrentScreen = Screen.TitelXScore;
                         }
-                        else if (mouseState.RightButton == ButtonState.Pressed && mouseState != mouseOld)
+                        else if (mouseState.RightButton == ButtonState.Pressed && mouseState.RightButton != mouseOld.RightButton)
                         {
                             mCurrentScreen = Screen.debug;
                         }
@@ -170,7 +170,7 @@ namespace Space_Opera
                     break;
                 case Screen.TitelXScore:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(new Rectangle(0,0,Data.Screen_Width, Data.Screen_Height)) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(new Rectangle(0,0,Data.Screen_Width, Data.Screen_Height)) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             
                             mCurrentScreen = Screen.MainMenu;
@@ -181,7 +181,7 @@ namespace Space_Opera
                 case Screen.MainMenu:
                     {
 
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[0].B_Rect) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[0].B_Rect) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             Save_Load.slot = "Slot0";
                             Save_Load.Update(gametime);
@@ -189,20 +189,20 @@ namespace Space_Opera
 
                             mCurrentScreen = Screen.Game;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[1].B_Rect) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[1].B_Rect) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.Load;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[3].B_Rect) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[3].B_Rect) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.Optionen;
                         }
 
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[4].B_Rect) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.MenuPunkte[4].B_Rect) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.End;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.Button_Forum.B_Rect) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScMainMenu.Button_Forum.B_Rect) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://forum.example/") { UseShellExecute = true });
                         }
@@ -217,15 +217,15 @@ namespace Space_Opera
                             mCurrentScreen = Screen.MainMenuSec;
                         }
 
-                        if(mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_ShipConf) && mouseState != mouseOld)
+                        if(mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_ShipConf) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.GameShipConf;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_Forschung) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_Forschung) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.GameForschung;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_RessManager) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScGame.rect_Button_RessManager) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.GameRessManager;
                         }
@@ -235,7 +235,7 @@ namespace Space_Opera
                     break;
                 case Screen.GameShipConf:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScShipConf.Button_BacktoGame.rect_Button_Pos) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScShipConf.Button_BacktoGame.rect_Button_Pos) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.Game;
                         }
@@ -243,7 +243,7 @@ namespace Space_Opera
                     break;
                 case Screen.GameForschung:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScForschung.Button_zurück.rect_Button_Pos) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScForschung.Button_zurück.rect_Button_Pos) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.Game;
                         }
@@ -251,7 +251,7 @@ namespace Space_Opera
                     break;
                 case Screen.GameRessManager:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScRessManager.rect_Button_zurück) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScRessManager.rect_Button_zurück) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.Game;
                         }
@@ -259,19 +259,19 @@ namespace Space_Opera
                     break;
                 case Screen.MainMenuSec:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_reload) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_reload) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.Game;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_save) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_save) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.Save;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_load) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_load) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.loadsec;
                         }
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_endmenu) && mouseState != mouseOld)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSekMenu.bblanco_rect_Game_endmenu) && mouseState.LeftButton != mouseOld.LeftButton)
                         {
                             mCurrentScreen = Screen.MainMenu;
                         }
@@ -280,7 +280,7 @@ namespace Space_Opera
                     break;
                 case Screen.Load:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScLoadMenu.b_rect_load_back) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScLoadMenu.b_rect_load_back) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.MainMenu;
                         }
@@ -288,7 +288,7 @@ namespace Space_Opera
                     break;
                 case Screen.loadsec:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScLoadGame.b_rect_load_back) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScLoadGame.b_rect_load_back) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.MainMenuSec;
                         }
@@ -298,7 +298,7 @@ namespace Space_Opera
                     {
                         if (!ScSave.Hinweisetext)
                         {
-                            if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSave.bblanco_rect_save_back) && mouseOld != mouseState)
+                            if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScSave.bblanco_rect_save_back) && mouseOld.LeftButton != mouseState.LeftButton)
                             {
                                 mCurrentScreen = Screen.MainMenuSec;
                             }
@@ -307,7 +307,7 @@ namespace Space_Opera
                     break;
                 case Screen.Optionen:
                     {
-                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScOptionen.Button_back) && mouseOld != mouseState)
+                        if (mouseState.LeftButton == ButtonState.Pressed && maus.MouseCursor_rect.Intersects(ScOptionen.Button_back) && mouseOld.LeftButton != mouseState.LeftButton)
                         {
                             mCurrentScreen = Screen.MainMenu;
                         }
@@ -372,6 +372,7 @@ namespace Space_Opera
             else
             {
                 MediaPlayer.Stop();
+                bool_Music_start = true; // mit dem Ton wieder an startet die Musik neu
             }
 
 

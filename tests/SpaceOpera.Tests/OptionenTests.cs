@@ -30,7 +30,8 @@ namespace Space_Opera.Tests
             Assert.Equal(1f, s.ImSpiel(() => MediaPlayer.Volume), 3);
             s.Klick(433, 173);
 
-            s.Klick(405, 145);
+            // gehalten und bewegt schaltet das Kästchen einmal
+            s.Halte(405, 145);
             s.Klick(690, 410);
             Assert.Equal(new[] { "2", "False", "True", "### Lautstärke", 0.95f.ToString() }, File.ReadAllLines("settings.txt"));
             Assert.True(Testspiel.Farbe(s.Pixel(546, 416), 50, 80, 150), "keine Bestätigung nach dem Speichern");
@@ -67,13 +68,15 @@ namespace Space_Opera.Tests
             s.Klick(175, 445);
             s.Klick(405, 145);
             Assert.Equal("", Lied(s));
+            s.Klick(405, 145);
+            Assert.Equal("Space Opera Main Theme", Lied(s));
         }, vorher: MitTon);
 
         [Fact]
         public void Forum_uebergibt_die_Adresse_dem_Browser_des_Systems_und_das_Spiel_laeuft_weiter() => Starte(s =>
         {
             s.Hauptmenue();
-            s.Klick(335, 370);
+            s.Halte(335, 370);
             s.WarteBis(() => File.Exists("forum.txt"), "xdg-open aufgerufen");
             s.Bilder(10);
             Assert.Equal("http://forum.example/", File.ReadAllText("forum.txt").Trim());

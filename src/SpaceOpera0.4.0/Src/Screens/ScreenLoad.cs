@@ -127,7 +127,7 @@ namespace Space_Opera
             #endregion
 
             mOld = LoadSlot(gametime, mOld);
-            mOld = mState;
+            mState = mOld;
         }
         public void Draw(SpriteBatch spriteBatch)
         {
@@ -157,7 +157,7 @@ namespace Space_Opera
         #endregion
         private MouseState LoadSlot(GameTime gametime, MouseState mOld)
         {
-            if (mouse.MouseCursor_rect.Intersects(loadslot01.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
+            if (mouse.MouseCursor_rect.Intersects(loadslot01.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
             {
                 try
                 {
@@ -171,7 +171,7 @@ namespace Space_Opera
 
                 }
             }
-            else if (mouse.MouseCursor_rect.Intersects(loadslot02.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
+            else if (mouse.MouseCursor_rect.Intersects(loadslot02.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
             {
                 try
                 {
@@ -185,7 +185,7 @@ namespace Space_Opera
                    
                 }
             }
-            else if (mouse.MouseCursor_rect.Intersects(loadslot03.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
+            else if (mouse.MouseCursor_rect.Intersects(loadslot03.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
             {
                 try
                 {
@@ -199,7 +199,7 @@ namespace Space_Opera
                    
                 }
             }
-            else if (mouse.MouseCursor_rect.Intersects(loadslot04.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
+            else if (mouse.MouseCursor_rect.Intersects(loadslot04.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
             {
                 try
                 {
@@ -213,7 +213,7 @@ namespace Space_Opera
                     
                 }
             }
-            else if (mouse.MouseCursor_rect.Intersects(loadslot05.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState != mOld && loadAktiv)
+            else if (mouse.MouseCursor_rect.Intersects(loadslot05.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
             {
                 try
                 {

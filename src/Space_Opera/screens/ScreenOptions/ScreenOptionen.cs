@@ -222,7 +222,7 @@ namespace Space_Opera.Game
                 for (int i = 0; i < pic_bool_List.Count; i++)
                 {
                     // bool an/aus für Bilder
-                    if (mouse.MouseCursor_rect.Intersects(rect_bool_List[i]) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State)
+                    if (mouse.MouseCursor_rect.Intersects(rect_bool_List[i]) && m_state.LeftButton == ButtonState.Pressed && m_state.LeftButton != m_Old_State.LeftButton)
                     {
                         if (Settings_bool[i] == true)
                         {
@@ -238,7 +238,7 @@ namespace Space_Opera.Game
                     }
                 }
 
-                if (mouse.MouseCursor_rect.Intersects(Button_Settings_Speichern.rect_Button_Pos) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State)
+                if (mouse.MouseCursor_rect.Intersects(Button_Settings_Speichern.rect_Button_Pos) && m_state.LeftButton == ButtonState.Pressed && m_state.LeftButton != m_Old_State.LeftButton)
                 {
                     Settings_Speichern();
                     Win_Visible = true;
@@ -246,7 +246,7 @@ namespace Space_Opera.Game
             }
             else if (Win_Visible == true)
             {
-                if (mouse.MouseCursor_rect.Intersects(Win_Settings_Save.Button_01_Rect) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State)
+                if (mouse.MouseCursor_rect.Intersects(Win_Settings_Save.Button_01_Rect) && m_state.LeftButton == ButtonState.Pressed && m_state.LeftButton != m_Old_State.LeftButton)
                 {
                     Win_Visible = false;
                 }
@@ -256,14 +256,14 @@ namespace Space_Opera.Game
 
             #region Lautstärke
             bool_Sound = Settings_bool[1];
-            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Leiser) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol - fl_SoundVol_Count > -0.01f ) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
+            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Leiser) && m_state.LeftButton == ButtonState.Pressed && m_state.LeftButton != m_Old_State.LeftButton && (fl_SoundVol - fl_SoundVol_Count > -0.01f ) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
             {
                 int i_s = Convert.ToInt16(fl_SoundVol * 100);
                 int i_l = Convert.ToInt16(fl_SoundVol_Count * 100);
                 i_s -= i_l;
                 fl_SoundVol = i_s / 100f;
             }
-            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Lauter) && m_state.LeftButton == ButtonState.Pressed && m_state != m_Old_State && (fl_SoundVol + fl_SoundVol_Count < 1.01f) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
+            if (mouse.MouseCursor_rect.Intersects(rect_Sound_Lauter) && m_state.LeftButton == ButtonState.Pressed && m_state.LeftButton != m_Old_State.LeftButton && (fl_SoundVol + fl_SoundVol_Count < 1.01f) && ScreenManager.mCurrentScreen == ScreenManager.Screen.Optionen)
             {
                 int i_s = Convert.ToInt16(fl_SoundVol * 100);
                 int i_l = Convert.ToInt16(fl_SoundVol_Count * 100);
@@ -328,7 +328,7 @@ namespace Space_Opera.Game
 
             try
             {
-                StreamReader reader = new StreamReader("settings.txt");
+                using StreamReader reader = new StreamReader("settings.txt");
 
                 int count = Convert.ToInt16(reader.ReadLine());
                 string Text;

@@ -58,7 +58,7 @@ namespace Space_Opera
                 Random rand = new Random();
                 if (Zitat_true == true)
                 {
-                    int i = rand.Next(1, ressourceValues.Count - 1);
+                    int i = rand.Next(1, ressourceValues.Count + 1);
                     Zitat_Ausgabe = Convert.ToString(ressourceValues["String" + i + ""]);
                     Zitat_true = false;
                 }

@@ -37,7 +37,7 @@ namespace Space_Opera
 				Folder_slot = Folder+slot+"\\";
 
 				//neuen Reader laden
-				System.IO.StreamReader PlayerStats = new System.IO.StreamReader(Folder_slot + "Player.txt");
+				using System.IO.StreamReader PlayerStats = new System.IO.StreamReader(Folder_slot + "Player.txt");
 				
 				//<PlayerPos_List>
                 Dummy = PlayerStats.ReadLine();
@@ -69,7 +69,7 @@ namespace Space_Opera
 				
 				#region Energieverwaltung.txt
 				//neuen Reader laden
-				System.IO.StreamReader Energieverwaltung = new System.IO.StreamReader(Folder_slot + "Energieverwaltung.txt");
+				using System.IO.StreamReader Energieverwaltung = new System.IO.StreamReader(Folder_slot + "Energieverwaltung.txt");
 				
 				//EnergieverwaltungList_Anzahl_Lis Count
 				Energieverwatltung_Anzahl_Liste = Convert.ToInt16(Energieverwaltung.ReadLine());
@@ -85,7 +85,7 @@ namespace Space_Opera
                 #endregion
 
 				#region Forschung.txt
-				System.IO.StreamReader Forschung = new System.IO.StreamReader(Folder_slot + "Forschung.txt");
+				using System.IO.StreamReader Forschung = new System.IO.StreamReader(Folder_slot + "Forschung.txt");
 
 				//<Forschungslevel>
 				Dummy = Forschung.ReadLine();

@@ -124,7 +124,7 @@ namespace Space_Opera
 			int major;
 			int build;
 
-			Version version = new Version();
+			Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
 			build = version.Build;
 			major = version.Major;

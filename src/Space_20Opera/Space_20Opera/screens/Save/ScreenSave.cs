@@ -161,7 +161,7 @@ namespace Space_Opera
 
         private MouseState SaveSlotAktion(MouseState mOld, GameTime gametime)
         {
-            if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext)
+            if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext)
             {
                 save01 = false;
                 save02 = false;
@@ -170,48 +170,48 @@ namespace Space_Opera
                 save05 = false;
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save01)
+            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save01)
             {
                 Slot.Speichern("Slot1");
                 save01 = false;
                 Hinweisetext = false;
             }   
-            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save02)
+            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save02)
             {
                 save02 = false;
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save02)
+            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save02)
             {
                 Slot.Speichern("Slot2");
                 save02 = false;
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save03)
+            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save03)
             {
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save03)
+            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save03)
             {
                 Slot.Speichern("Slot3");
                 save03 = false;
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save04)
+            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save04)
             {
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save04)
+            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save04)
             {
                 Slot.Speichern("Slot4");
                 save04 = false;
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save05)
+            else if (mouse.MouseCursor_rect.Intersects(Abbruch.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save05)
             {
                 Hinweisetext = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && Hinweisetext && save05)
+            else if (mouse.MouseCursor_rect.Intersects(Okay.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && Hinweisetext && save05)
             {
                 Slot.Speichern("Slot5");
                 save05 = false;
@@ -254,32 +254,32 @@ namespace Space_Opera
 
         private MouseState SaveSlotAuswahl(MouseState mOld)
         {
-            if (mouse.MouseCursor_rect.Intersects(saveslot01.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
+            if (mouse.MouseCursor_rect.Intersects(saveslot01.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
             {
                 Hinweisetext = true;
                 save01 = true;
                 Data.WirdGespeichert = true;
             }
-            else if (mouse.MouseCursor_rect.Intersects(saveslot02.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
+            else if (mouse.MouseCursor_rect.Intersects(saveslot02.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
             {
                 Hinweisetext = true;
                 save02 = true;
                 Data.WirdGespeichert = true;
             }
-            else if (mouse.MouseCursor_rect.Intersects(saveslot03.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
+            else if (mouse.MouseCursor_rect.Intersects(saveslot03.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
             {
 
                 Hinweisetext = true;
                 save03 = true;
                 Data.WirdGespeichert = true;
             }
-            else if (mouse.MouseCursor_rect.Intersects(saveslot04.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
+            else if (mouse.MouseCursor_rect.Intersects(saveslot04.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
             {
                 Hinweisetext = true;
                 save04 = true;
                 Data.WirdGespeichert = true;
             }
-            else if (mouse.MouseCursor_rect.Intersects(saveslot05.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld != mState && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
+            else if (mouse.MouseCursor_rect.Intersects(saveslot05.rect_Button_Pos) && mOld.LeftButton == ButtonState.Pressed && mOld.LeftButton != mState.LeftButton && !Hinweisetext && ScreenManager.mCurrentScreen == ScreenManager.Screen.Save)
             {
                 Hinweisetext = true;
                 save05 = true;

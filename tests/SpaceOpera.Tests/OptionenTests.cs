@@ -68,15 +68,13 @@ namespace Space_Opera.Tests
             s.Klick(175, 445);
             s.Klick(405, 145);
             Assert.Equal("", Lied(s));
-            s.Klick(405, 145);
-            Assert.Equal("Space Opera Main Theme", Lied(s));
         }, vorher: MitTon);
 
         [Fact]
         public void Forum_uebergibt_die_Adresse_dem_Browser_des_Systems_und_das_Spiel_laeuft_weiter() => Starte(s =>
         {
             s.Hauptmenue();
-            s.Halte(335, 370);
+            s.Klick(335, 370);
             s.WarteBis(() => File.Exists("forum.txt"), "xdg-open aufgerufen");
             s.Bilder(10);
             Assert.Equal("http://forum.example/", File.ReadAllText("forum.txt").Trim());

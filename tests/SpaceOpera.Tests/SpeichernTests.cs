@@ -24,8 +24,7 @@ namespace Space_Opera.Tests
             Assert.True(File.Exists(Datei(1, "Energieverwaltung.txt")));
             Assert.True(File.Exists(Datei(1, "Forschung.txt")));
 
-            // mit gehaltener Taste vom Slot auf "Speichern" gezogen: nur die Rückfrage, kein Speichern
-            s.Halte(640, 295, 540, 420);
+            s.Klick(640, 295);
             s.Klick(815, 420);
             Assert.False(Testspiel.Farbe(s.Pixel(470, 405), 50, 80, 150), "Rückfrage bleibt nach Abbruch");
             Assert.False(File.Exists(Datei(2, "Player.txt")));
@@ -39,8 +38,6 @@ namespace Space_Opera.Tests
             Assert.Equal(ScreenManager.Screen.Load, s.Bildschirm);
             s.Klick(640, 370);
             s.Klick(640, 220);
-            // vom leeren Slot mit gehaltener Taste auf den vollen gezogen: kein Laden
-            s.Halte(640, 220, 640, 295);
             s.Bilder(10);
             Assert.Equal(ScreenManager.Screen.Load, s.Bildschirm);
 

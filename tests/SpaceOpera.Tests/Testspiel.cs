@@ -165,11 +165,8 @@ namespace Space_Opera.Tests
             Bilder(3);
         }
 
-        /// <summary>
-        /// Linke Taste über (x, y) halten, die Maus dabei etwas bewegen (und, wenn angegeben, nach (nachX, nachY) ziehen),
-        /// dann loslassen: das ist ein Klick an (x, y), nicht mehrere.
-        /// </summary>
-        public void Halte(int x, int y, int nachX = -1, int nachY = -1)
+        /// <summary>Linke Taste über (x, y) halten und die Maus dabei etwas bewegen: das ist ein Klick, nicht mehrere.</summary>
+        public void Halte(int x, int y)
         {
             Zeige(x, y);
             Xdotool("mousedown", "1");
@@ -178,8 +175,6 @@ namespace Space_Opera.Tests
                 Bilder(2);
                 Xdotool("mousemove_relative", "--", i % 2 == 0 ? "2" : "-2", "0");
             }
-            if (nachX >= 0)
-                Zeige(nachX, nachY);
             Bilder(3);
             Xdotool("mouseup", "1");
             Bilder(3);

@@ -101,7 +101,8 @@ namespace Space_Opera.Tests
             s.Klick(715, 407);
 
             // Energie für zwei Durchgänge: ein dritter Klick auf + reserviert nicht mehr, als da ist
-            s.ImSpiel(() => { Player.RessList[0] = 2; Player.RessList[2] = 50; Player.RessList[3] = 0; });
+            // (die Energie lädt alle 5 s nach: für die Messung abgeschaltet)
+            s.ImSpiel(() => { Player.count_EnergieMax = 0; Player.RessList[0] = 2; Player.RessList[2] = 50; Player.RessList[3] = 0; });
             s.Klick(375, 45);
             Assert.Equal(ScreenManager.Screen.GameRessManager, s.Bildschirm);
             s.Klick(99, 108);
@@ -112,12 +113,11 @@ namespace Space_Opera.Tests
             s.Klick(85, 218);
             Assert.Equal(new[] { 0, 40, 2 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[2], Player.RessList[3] }));
 
-            s.ImSpiel(() => { Player.RessList[0] = 98; Player.RessList[3] = 10; });
+            s.ImSpiel(() => { Player.count_EnergieMax = 100; Player.RessList[0] = 98; Player.RessList[3] = 10; });
             s.Klick(411, 225);
             Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[3] }));
             // die vorhandenen Ressourcen des Munitionsfensters stehen in zwei Einträgen, Bild für Bild überschrieben
-            var ressManager = (ScreenRessManager)typeof(ScreenManager).GetField("ScRessManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .GetValue(typeof(Game1).GetField("ScManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(s));
+            var ressManager = (ScreenRessManager)s.Managerfeld("ScRessManager");
             Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => ressManager.W_Munition.int_Ress_Umwaldung_Vor.ToArray()));
             s.Klick(60, 778);
 

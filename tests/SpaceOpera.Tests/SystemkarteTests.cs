@@ -88,7 +88,7 @@ namespace Space_Opera.Tests
 
             // die Menge, die der Scan für dichtes Erz meldet, steht in der Karte des Spielbildschirms (Game1 → ScreenManager → ScreenGame)
             const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
-            object spielbildschirm = typeof(ScreenManager).GetField("ScGame", privat).GetValue(typeof(Game1).GetField("ScManager", privat).GetValue(s));
+            object spielbildschirm = s.Managerfeld("ScGame");
             int erzDicht = s.ImSpiel(() => ((map)typeof(ScreenGame).GetField("Map", privat).GetValue(spielbildschirm)).SysCrea_ErzDicht);
             Assert.True(erzDicht > 0, "der Scan meldet kein dichtes Erz");
             string[] felder = File.ReadAllLines(Sektorkarte).Skip(4).ToArray();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -76,6 +77,13 @@ namespace Space_Opera.Tests
         public void ImSpiel(Action a) => ImSpiel(() => { a(); return true; });
 
         public ScreenManager.Screen Bildschirm => ImSpiel(() => ScreenManager.mCurrentScreen);
+
+        /// <summary>Ein privates Feld des ScreenManagers, wie Game1 ihn hält (etwa "ScGame").</summary>
+        public object Managerfeld(string name)
+        {
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            return typeof(ScreenManager).GetField(name, privat).GetValue(typeof(Game1).GetField("ScManager", privat).GetValue(this));
+        }
 
         public void Bilder(int anzahl)
         {

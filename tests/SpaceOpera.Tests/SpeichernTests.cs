@@ -54,6 +54,15 @@ namespace Space_Opera.Tests
             s.Klick(75, 45);
             s.Klick(120, 420);   // Liste der Panzerungen am Bug aufklappen
             Assert.True(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung der geladenen Legierung fehlt in der Schiffskonfiguration");
+
+            // derselbe Slot noch einmal aus dem Spielmenü: die abgeschlossene Legierung steht einmal da
+            s.Klick(60, 778);
+            s.Taste("Escape");
+            s.Klick(175, 295);
+            s.Klick(640, 295);
+            s.Klick(225, 45);
+            Assert.Equal(ScreenManager.Screen.GameForschung, s.Bildschirm);
+            Assert.True(Testspiel.Farbe(s.Pixel(1150, 188), 40, 40, 40), "abgeschlossene Legierung fehlt nach dem zweiten Laden");
         },
         vorher: () =>
         {

@@ -164,7 +164,7 @@ namespace Space_Opera
                     //Scrollen
                     if (mouse.MouseCursor_rect.Intersects(Grundlagen_offen.rect_Grundlagen_Forschung_Scissor) == true)
                     {
-                        if (Maus_Scroll < Maus_Scroll_alt && (Grundlagen_offen.Grundlagen_Punkt_Unten > (-90 - Grundlagen_offen.Grundlagen_Punkt_Unten)))
+                        if (Maus_Scroll < Maus_Scroll_alt && (Grundlagen_offen.Grundlagen_Punkt_Unten > 110))
                         {
                             Grundlagen_offen.pos_Forschungs_Screens.Y -= 15;
                             Grundlagen_offen.Grundlagen_Punkt_Oben -= 15;
@@ -350,6 +350,9 @@ namespace Space_Opera
 
                 bool_Forschung_läuft = Data.Forschung_aktiv_save;
 
+                // abgeschlossene Forschungen zeigt nur der geladene Spielstand
+                Grundlagen_abgeschlossen.List_Logistik_Abgeschlossen_Anzeige.Clear();
+                Grundlagen_abgeschlossen.List_Legierung_Abgeschlossen_Anzeige.Clear();
                 for (int b = 0; b < Data.Grundlagen_Forschungs_Count_save; b++)
                 {
                     for (int c = 0; c < Data.Grundlagen_Forschung_Level_save[b]; c++)

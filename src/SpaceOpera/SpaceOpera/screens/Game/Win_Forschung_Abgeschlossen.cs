@@ -71,6 +71,9 @@ namespace Space_Opera.screens.Game
 
 		public void Update(GameTime gametime)
 		{
+			Fensterhöhe = (int)Data._Font08.MeasureString(str_Beschreibung).Y + 30;
+			Window_Size.Height = Fensterhöhe;
+
 			Frame_oben.X = Window_Size.X;
 			Frame_oben.Y = Window_Size.Y;
 			Frame_oben.Width = Window_Size.Width;
@@ -100,9 +103,6 @@ namespace Space_Opera.screens.Game
 			rect_pic_Forschung.Y = Window_Size_Inner.Y + 2;
 			rect_pic_Forschung.Width = pic_Forschung.Width;
 			rect_pic_Forschung.Height = pic_Forschung.Height;
-
-			Fensterhöhe = (int)Data._Font08.MeasureString(str_Beschreibung).Y + 30;
-			Window_Size.Height = Fensterhöhe;
 		}
 
 		public void Draw(SpriteBatch spritebatch)

@@ -186,7 +186,7 @@ namespace Space_Opera.Game.Forschung
 
 
                 List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.X = (int)pos_Forschung_abgeschlossen.X; ;  //Fenster in der Mitte
-                num_Logistik_Legierung_Abstand = List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height + (i * 4) + int_abgeschlossen_Grundlagen_abstand;
+                num_Logistik_Legierung_Abstand = List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height * (i + 1) + (i * 4) + int_abgeschlossen_Grundlagen_abstand;
 
 
             }
@@ -195,8 +195,8 @@ namespace Space_Opera.Game.Forschung
             {
                 if (List_Logistik_Abgeschlossen_Anzeige.Count > 0)
                 {
-                    List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Y = ((rect_Forschung_Logistik_abgeschlossen.Y ) + rect_Forschung_Logistik_abgeschlossen.Height) + 5; //Fenster Ausrichtung
-                    num_Logistik_Legierung_Abstand = List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height + (i * 4) + int_abgeschlossen_Grundlagen_abstand;
+                    List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Y = ((rect_Forschung_Logistik_abgeschlossen.Y ) + rect_Forschung_Logistik_abgeschlossen.Height) + 5 + (List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height + 4) * i; //Fenster Ausrichtung
+                    num_Logistik_Legierung_Abstand = List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height * (i + 1) + (i * 4) + int_abgeschlossen_Grundlagen_abstand;
                 }
             }
 

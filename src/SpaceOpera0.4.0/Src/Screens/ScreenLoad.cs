@@ -168,7 +168,7 @@ namespace Space_Opera
                 }
                 catch 
                 {
-
+                    bool_load_true = false;
                 }
             }
             else if (mouse.MouseCursor_rect.Intersects(loadslot02.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
@@ -182,7 +182,7 @@ namespace Space_Opera
                 }
                 catch 
                 {
-                   
+                    bool_load_true = false;
                 }
             }
             else if (mouse.MouseCursor_rect.Intersects(loadslot03.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
@@ -196,7 +196,7 @@ namespace Space_Opera
                 }
                 catch 
                 {
-                   
+                    bool_load_true = false;
                 }
             }
             else if (mouse.MouseCursor_rect.Intersects(loadslot04.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
@@ -210,7 +210,7 @@ namespace Space_Opera
                 }
                 catch 
                 {
-                    
+                    bool_load_true = false;
                 }
             }
             else if (mouse.MouseCursor_rect.Intersects(loadslot05.rect_Button_Pos) && mouse.mouse_Old.LeftButton == ButtonState.Pressed && mState.LeftButton != mOld.LeftButton && loadAktiv)
@@ -224,7 +224,7 @@ namespace Space_Opera
                 }
                 catch 
                 {
-                    
+                    bool_load_true = false;
                 }
             }
 

@@ -55,7 +55,7 @@ namespace Space_Opera.Tests
             s.Klick(120, 420);   // Liste der Panzerungen am Bug aufklappen
             Assert.True(Testspiel.Farbe(s.Pixel(65, 415), 150, 150, 165), "Panzerung der geladenen Legierung fehlt in der Schiffskonfiguration");
 
-            // derselbe Slot noch einmal aus dem Spielmenü: die abgeschlossene Legierung steht einmal da
+            // derselbe Slot noch einmal aus dem Spielmenü: die Forschung öffnet mit der abgeschlossenen Legierung
             s.Klick(60, 778);
             s.Taste("Escape");
             s.Klick(175, 295);

@@ -64,7 +64,7 @@ namespace Space_Opera.Game.Kampf
         private Texture2D symb_pic_Bordwaffen;
         private Rectangle symb_rect_Bordwaffen = new Rectangle();
 
-        private Texture2D symb_pic_Rakten;
+        private Texture2D symb_pic_Raketen;
         private Rectangle symb_rect_Raketen = new Rectangle();
 
         private Texture2D symb_pic_Munition;
@@ -201,7 +201,7 @@ namespace Space_Opera.Game.Kampf
             this.pic_Player_Panzerung = content.Load<Texture2D>("content\\module\\panzerung\\panzerung_symbol");
             this.pic_Player_Struktur = content.Load<Texture2D>("content\\module\\struktur\\struktur_symbol");
             this.symb_pic_Bordwaffen = content.Load<Texture2D>("content\\gui\\Kampf\\Borgeschütz");
-            this.symb_pic_Rakten = content.Load<Texture2D>("content\\gui\\Kampf\\Raketen");
+            this.symb_pic_Raketen = content.Load<Texture2D>("content\\gui\\Kampf\\Raketen");
             this.pic_EnrgKond = content.Load<Texture2D>("content\\gui\\Kampf\\WaffenKondensator");
             this.rect_EnrgKond.Width = this.pic_EnrgKond.Width;
             this.rect_EnrgKond.Height = this.pic_EnrgKond.Height;
@@ -574,7 +574,7 @@ namespace Space_Opera.Game.Kampf
             spritebatch.Draw(this.pic_Player_SchildStruktur, new Vector2(this.Vect2_Angriff_1.X + 190, this.Vect2_Angriff_1.Y), Color.White);
             spritebatch.DrawString(Data._Font08, "- " + this.PlayerWaffenschaden[1, 0, 1, 0].ToString(), new Vector2(this.Vect2_Angriff_1.X + 215, this.Vect2_Angriff_1.Y + 2), Color.Red);
 
-            spritebatch.Draw(this.symb_pic_Rakten, this.symb_rect_Raketen, Color.White);
+            spritebatch.Draw(this.symb_pic_Raketen, this.symb_rect_Raketen, Color.White);
             spritebatch.DrawString(Data._Font08, Angriff_2, this.Vect2_Angriff_2, Color.White);
             // Attacke 2
             spritebatch.Draw(this.pic_EnrgKond, new Vector2(this.Vect2_Angriff_2.X + 95, this.Vect2_Angriff_2.Y), Color.White);
@@ -727,8 +727,8 @@ namespace Space_Opera.Game.Kampf
 
             this.symb_rect_Raketen.X = this.List_CheckboxWaffen[1].Rect_Checkbox.Right + 5;
             this.symb_rect_Raketen.Y = this.List_CheckboxWaffen[1].Rect_Checkbox.Top;
-            this.symb_rect_Raketen.Width = this.symb_pic_Rakten.Width;
-            this.symb_rect_Raketen.Height = this.symb_pic_Rakten.Height;
+            this.symb_rect_Raketen.Width = this.symb_pic_Raketen.Width;
+            this.symb_rect_Raketen.Height = this.symb_pic_Raketen.Height;
             // COUNT! der Checkboxen : 5 Breite von einer Checkbox(weil alle gleche Groesse) : Space zwischen Checkboxen * COUNTENDCHECKBOX + Space oben und unten (2).
             int int_BefehleFrameHeight = ((this.List_CheckboxWaffen.Count * this.List_CheckboxWaffen[0].Rect_Checkbox.Height) + (5 * ((this.List_CheckboxWaffen.Count - 1) + 2)));
 

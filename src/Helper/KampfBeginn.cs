@@ -145,21 +145,21 @@ namespace Space_Opera.Helper
                     spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_InnerSolid);
 
                 // Titelzeile
-                    spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
                     spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 2), Color.White);
                     spritebatch.DrawString(Data._Font10, Text_01, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 22), Color.White);
 
                 // Zeile 2
                     if (Visible_Frame02)
                     {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                     spritebatch.DrawString(Data._Font10, Text_02, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 63), Color.White);
                     }
 
                 // Zeile 3
                     if (Visible_Frame03)
                     {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                     }
 
                 spritebatch.DrawString(Data._Font10, Text_03, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 110), Color.White);

@@ -67,7 +67,7 @@ namespace Space_Opera.screens.Game.GUI
         private FontDim08_Frei Panzerung_Count = new FontDim08_Frei();
 
         // Schiff Struktur
-        public float player_Schiff_Strukur_Max = 0;
+        public float player_Schiff_Struktur_Max = 0;
         public float player_Schiff_Struktur_Aktuell = 0;
         private float Count_Struktur = 0;
 
@@ -316,10 +316,10 @@ namespace Space_Opera.screens.Game.GUI
             float float_Bar_Einheit_Struktur;
             float float_Bar_Aktuell_Struktur;
 
-            float_Bar_Einheit_Struktur = player_Schiff_Strukur_Max > 0 ? rect_Struktur_bar_background.Width / player_Schiff_Strukur_Max : 0;
+            float_Bar_Einheit_Struktur = player_Schiff_Struktur_Max > 0 ? rect_Struktur_bar_background.Width / player_Schiff_Struktur_Max : 0;
             float_Bar_Aktuell_Struktur = float_Bar_Einheit_Struktur * player_Schiff_Struktur_Aktuell;
 
-            PW_Prozent_Struktur = player_Schiff_Strukur_Max > 0 ? ((player_Schiff_Struktur_Aktuell / player_Schiff_Strukur_Max) * 100) : 0;
+            PW_Prozent_Struktur = player_Schiff_Struktur_Max > 0 ? ((player_Schiff_Struktur_Aktuell / player_Schiff_Struktur_Max) * 100) : 0;
 
             Count_Struktur = (float)Math.Round(PW_Prozent_Struktur, 2);
 

@@ -641,7 +641,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.pic_Verbessert.Clear();
-                        Window_Bau.int_Verbesser.Clear();
+                        Window_Bau.int_Verbessert.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -662,7 +662,7 @@ namespace Space_Opera
 
                         Window_Bau.pic_Verbessert.Add(pic_Symb_Armor);
 
-                        Window_Bau.int_Verbesser.Add(250);
+                        Window_Bau.int_Verbessert.Add(250);
 
                         Window_Bau.Window_Size.Width = 300 ;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
@@ -714,7 +714,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
+                    player_Hitpoints[1] = Window_Bau.int_Verbessert[0];
 
                     if (bool_Panzerungliste_Bug_Anzeige == true)
                     {
@@ -774,7 +774,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.pic_Verbessert.Clear();
-                        Window_Bau.int_Verbesser.Clear();
+                        Window_Bau.int_Verbessert.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -795,7 +795,7 @@ namespace Space_Opera
 
                         Window_Bau.pic_Verbessert.Add(pic_Symb_Armor);
 
-                        Window_Bau.int_Verbesser.Add(250);
+                        Window_Bau.int_Verbessert.Add(250);
 
                         Window_Bau.Window_Size.Width = 300;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
@@ -846,7 +846,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
+                    player_Hitpoints[1] = Window_Bau.int_Verbessert[0];
 
                     if (bool_Panzerungliste_Rumpf_Anzeige == true)
                     {
@@ -905,7 +905,7 @@ namespace Space_Opera
                         Window_Bau.Int_Rohstoffe_Liste_Vorhanden.Clear();
                         Window_Bau.Int_Rohstoffe_Liste_Nötig.Clear();
                         Window_Bau.pic_Verbessert.Clear();
-                        Window_Bau.int_Verbesser.Clear();
+                        Window_Bau.int_Verbessert.Clear();
 
                         Window_Bau.Titel = "Bau von Panzerung";
                         Window_Bau.Button_Beschriftung = "Bauen";
@@ -926,7 +926,7 @@ namespace Space_Opera
 
                         Window_Bau.pic_Verbessert.Add(pic_Symb_Armor);
 
-                        Window_Bau.int_Verbesser.Add(250);
+                        Window_Bau.int_Verbessert.Add(250);
 
                         Window_Bau.Window_Size.Width = 300;
                         Window_Bau.Window_Size.X = Data.Screen_Width_half - Window_Bau.Window_Size.Width / 2;
@@ -976,7 +976,7 @@ namespace Space_Opera
                     Player.RessList[0] = Player.RessList[0] - Window_Bau.Int_Rohstoffe_Liste_Nötig[0];
                     Player.RessList[1] = Player.RessList[1] - Window_Bau.Int_Rohstoffe_Liste_Nötig[1];
                     Player.RessList[3] = Player.RessList[3] - Window_Bau.Int_Rohstoffe_Liste_Nötig[2];
-                    player_Hitpoints[1] = Window_Bau.int_Verbesser[0];
+                    player_Hitpoints[1] = Window_Bau.int_Verbessert[0];
 
                     if (bool_Panzerungliste_Heck_Anzeige == true)
                     {

@@ -51,8 +51,8 @@ namespace Space_Opera.Bau
         private Vector2 V2_Ress_Vorhanden_pic;
         // Verbesserungen
         public List<Texture2D> pic_Verbessert = new List<Texture2D>();
-        public List<Rectangle> rect_Vebessert = new List<Rectangle>();
-        public List<int> int_Verbesser = new List<int>();
+        public List<Rectangle> rect_Verbessert = new List<Rectangle>();
+        public List<int> int_Verbessert = new List<int>();
         private Vector2 V2_pic_Verbessert = new Vector2();
         // Gemeinsame Methoden in Bau und Forschung
         private Close_Button C_Button = new Close_Button();
@@ -168,7 +168,7 @@ namespace Space_Opera.Bau
         {
             for (int i = 0; i < pic_Verbessert.Count; i++)
             {
-                rect_Vebessert.Add(new Rectangle(Window_Size.X + 200, Window_Size.Y + 100 + (i * 21), pic_Verbessert[i].Width, pic_Verbessert[i].Height));
+                rect_Verbessert.Add(new Rectangle(Window_Size.X + 200, Window_Size.Y + 100 + (i * 21), pic_Verbessert[i].Width, pic_Verbessert[i].Height));
 
             }
         }
@@ -203,8 +203,8 @@ namespace Space_Opera.Bau
                 }
                 for (int i = 0; i < pic_Verbessert.Count; i++)
                 {
-                    spritebatch.Draw(pic_Verbessert[i], rect_Vebessert[i], Color.White);
-                    spritebatch.DrawString(Data._Font08, int_Verbesser[i].ToString(), new Vector2(rect_Vebessert[i].Right + 5, rect_Vebessert[i].Y), Color.Green);
+                    spritebatch.Draw(pic_Verbessert[i], rect_Verbessert[i], Color.White);
+                    spritebatch.DrawString(Data._Font08, int_Verbessert[i].ToString(), new Vector2(rect_Verbessert[i].Right + 5, rect_Verbessert[i].Y), Color.Green);
                 }
                 if (Buttons_sichtbar == true)
                 {

@@ -379,14 +379,14 @@ namespace Space_Opera
             ScGame.RightFrame.modul_antrieb_actual = ScShipConf.modul_antrieb_actual;
             ScGame.RightFrame.modul_rumpf_actual = ScShipConf.modul_rumpf_actual;
             ScGame.RightFrame.modul_bug_actual = ScShipConf.modul_bug_actual;
-            ScShipConf.float_Struktur_Max = ScGame.PlayerClass.player_Schiff_Strukur_Max;
+            ScShipConf.float_Struktur_Max = ScGame.PlayerClass.player_Schiff_Struktur_Max;
             ScShipConf.float_Panzerung_Max = ScGame.PlayerClass.player_Panzerung_Max;
             ScShipConf.float_SchildStärke_Max = ScGame.PlayerClass.player_Schild_Stärke_Max;
             
 
             if(ScShipConf.bool_Modul_Geändert)
             {
-                ScGame.PlayerClass.player_Schiff_Strukur_Max = ScGame.PlayerClass.player_Schiff_Strukur_Max + ScShipConf.player_Hitpoints[0];
+                ScGame.PlayerClass.player_Schiff_Struktur_Max = ScGame.PlayerClass.player_Schiff_Struktur_Max + ScShipConf.player_Hitpoints[0];
                 ScGame.PlayerClass.player_Schiff_Struktur_Aktuell = ScGame.PlayerClass.player_Schiff_Struktur_Aktuell + ScShipConf.player_Hitpoints[0];
 
 

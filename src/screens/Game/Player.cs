@@ -25,7 +25,7 @@ namespace Space_Opera.screens.Game
         public float Count_Panzerung;                                      // Endprozent
         
         //Schiff Struktur ---------------------------
-        public float player_Schiff_Strukur_Max = 10000;
+        public float player_Schiff_Struktur_Max = 10000;
         public float player_Schiff_Struktur_Aktuell = 5000;
         public float Count_Struktur;
         //---------------------------------

@@ -23,8 +23,8 @@ namespace Space_Opera.screens.Game.GUI
 
         int int_SchildStärke_Energie_Rep = 10;
         int int_SchildStruktur_Energie_Rep = 10;
-        int int_Panzerzung_Energie_Rep = 20;
-        int int_Panzerzung_Metall_Rep = 10;
+        int int_Panzerung_Energie_Rep = 20;
+        int int_Panzerung_Metall_Rep = 10;
         int int_Struktur_Energie_Rep = 10;
         int int_Struktur_Metall_Rep = 15;
 
@@ -43,7 +43,7 @@ namespace Space_Opera.screens.Game.GUI
         Rectangle rect_Energie_Struktur_Symb;
         Rectangle rect_Metall_Struktur_Symb;
 
-        public int int_Engerie_Aktuell;
+        public int int_Energie_Aktuell;
         public int int_Metall_Aktuell;
 
         public float player_Schild_Stärke_Max;
@@ -61,7 +61,7 @@ namespace Space_Opera.screens.Game.GUI
         FontDim10_small Button_Reparatur_SchildStärke = new FontDim10_small();
         FontDim10_small Button_Reparatur_SchildStruktur = new FontDim10_small();
         FontDim10_small Button_Reparatur_Panzerung = new FontDim10_small();
-        FontDim10_small Button_Reparatur_Stuktur = new FontDim10_small();
+        FontDim10_small Button_Reparatur_Struktur = new FontDim10_small();
 
         #region Reparatur Bool
         public bool bool_SchildStärke_Rep;
@@ -185,11 +185,11 @@ namespace Space_Opera.screens.Game.GUI
             rect_Metall_Struktur_Symb.Height = Metall_Symb.Height;
 
             // Button Reparatur
-            Button_Reparatur_Stuktur.rect_Button_Pos.X = Window_Frame_Reparatur.Window_Size.Left + 5;
-            Button_Reparatur_Stuktur.rect_Button_Pos.Y = Rect_Player_Struktur.Bottom + 30;
-            Button_Reparatur_Stuktur.string_Button = "Schiffsstruktur" + "\r\nReparieren";
+            Button_Reparatur_Struktur.rect_Button_Pos.X = Window_Frame_Reparatur.Window_Size.Left + 5;
+            Button_Reparatur_Struktur.rect_Button_Pos.Y = Rect_Player_Struktur.Bottom + 30;
+            Button_Reparatur_Struktur.string_Button = "Schiffsstruktur" + "\r\nReparieren";
 
-            Button_Reparatur_Stuktur.LoadContent(content);
+            Button_Reparatur_Struktur.LoadContent(content);
             #endregion
 
             Window_Frame_Reparatur.Button_01 = "Schließen";
@@ -213,7 +213,7 @@ namespace Space_Opera.screens.Game.GUI
             Button_Reparatur_SchildStärke.Update(gametime);
             Button_Reparatur_SchildStruktur.Update(gametime);
             Button_Reparatur_Panzerung.Update(gametime);
-            Button_Reparatur_Stuktur.Update(gametime);
+            Button_Reparatur_Struktur.Update(gametime);
 
             mState = Repair_SchildStärke(mState);
             mState = Repair_SchildStruktur(mState);
@@ -241,9 +241,9 @@ namespace Space_Opera.screens.Game.GUI
             //Panzerung
             spriteBatch.Draw(pic_Player_Panzerung, Rect_Player_Panzerung, Color.White);
             spriteBatch.Draw(Energie_Symb, rect_Energie_Panzerung_Symb, Color.White);
-            spriteBatch.DrawString(Data._Font08, int_Panzerzung_Energie_Rep.ToString(), new Vector2(rect_Energie_Panzerung_Symb.Right + 5, rect_Energie_Panzerung_Symb.Y), Color.Red);
+            spriteBatch.DrawString(Data._Font08, int_Panzerung_Energie_Rep.ToString(), new Vector2(rect_Energie_Panzerung_Symb.Right + 5, rect_Energie_Panzerung_Symb.Y), Color.Red);
             spriteBatch.Draw(Metall_Symb, rect_Metall_Panzerung_Symb, Color.White);
-            spriteBatch.DrawString(Data._Font08, int_Panzerzung_Metall_Rep.ToString(), new Vector2(rect_Metall_Panzerung_Symb.Right + 5, rect_Metall_Panzerung_Symb.Y), Color.Red);
+            spriteBatch.DrawString(Data._Font08, int_Panzerung_Metall_Rep.ToString(), new Vector2(rect_Metall_Panzerung_Symb.Right + 5, rect_Metall_Panzerung_Symb.Y), Color.Red);
 
             //Struktur
             spriteBatch.Draw(pic_Player_Struktur, Rect_Player_Struktur, Color.White);
@@ -257,7 +257,7 @@ namespace Space_Opera.screens.Game.GUI
             Button_Reparatur_SchildStärke.Draw(spriteBatch);
             Button_Reparatur_SchildStruktur.Draw(spriteBatch);
             Button_Reparatur_Panzerung.Draw(spriteBatch);
-            Button_Reparatur_Stuktur.Draw(spriteBatch);
+            Button_Reparatur_Struktur.Draw(spriteBatch);
         }
 
         private MouseState Repair_SchildStärke(MouseState mState)
@@ -273,11 +273,11 @@ namespace Space_Opera.screens.Game.GUI
                 Button_Reparatur_SchildStärke.Button_Grey = true;
             }
 
-            if (bool_SchildStärke_Rep && int_Engerie_Aktuell >= int_SchildStärke_Energie_Rep
+            if (bool_SchildStärke_Rep && int_Energie_Aktuell >= int_SchildStärke_Energie_Rep
                 && Button_Reparatur_SchildStärke.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
                 && mStateOld.LeftButton != mState.LeftButton)
             {
-                int_Engerie_Aktuell -= int_SchildStärke_Energie_Rep;
+                int_Energie_Aktuell -= int_SchildStärke_Energie_Rep;
                 player_Schild_Stärke_Aktuell = player_Schild_Stärke_Max;
             }
 
@@ -296,11 +296,11 @@ namespace Space_Opera.screens.Game.GUI
                 Button_Reparatur_SchildStruktur.Button_Grey = true;
             }
 
-            if (bool_SchildStruktur_Rep && int_Engerie_Aktuell >= int_SchildStruktur_Energie_Rep
+            if (bool_SchildStruktur_Rep && int_Energie_Aktuell >= int_SchildStruktur_Energie_Rep
                 && Button_Reparatur_SchildStruktur.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
                 && mStateOld.LeftButton != mState.LeftButton)
             {
-                int_Engerie_Aktuell -= int_SchildStruktur_Energie_Rep;
+                int_Energie_Aktuell -= int_SchildStruktur_Energie_Rep;
                 player_Schild_Struktur_Aktuell = player_Schild_Struktur_Max;
             }
 
@@ -320,13 +320,13 @@ namespace Space_Opera.screens.Game.GUI
                 Button_Reparatur_Panzerung.Button_Grey = true;
             }
 
-            if (bool_Panzerung_Rep && int_Engerie_Aktuell >= int_Panzerzung_Energie_Rep                
-                && int_Metall_Aktuell >= int_Panzerzung_Metall_Rep
+            if (bool_Panzerung_Rep && int_Energie_Aktuell >= int_Panzerung_Energie_Rep                
+                && int_Metall_Aktuell >= int_Panzerung_Metall_Rep
                 && Button_Reparatur_Panzerung.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
                 && mStateOld.LeftButton != mState.LeftButton)
             {
-                int_Engerie_Aktuell -= int_Panzerzung_Energie_Rep;
-                int_Metall_Aktuell -= int_Panzerzung_Metall_Rep;
+                int_Energie_Aktuell -= int_Panzerung_Energie_Rep;
+                int_Metall_Aktuell -= int_Panzerung_Metall_Rep;
                 player_Panzerung_Aktuell = player_Panzerung_Max;
             }
 
@@ -338,20 +338,20 @@ namespace Space_Opera.screens.Game.GUI
             if (player_Struktur_Max > player_Struktur_Aktuell)
             {
                 bool_Struktur_Rep = true;
-                Button_Reparatur_Stuktur.Button_Grey = false;
+                Button_Reparatur_Struktur.Button_Grey = false;
             }
             else
             {
                 bool_Struktur_Rep = false;
-                Button_Reparatur_Stuktur.Button_Grey = true;
+                Button_Reparatur_Struktur.Button_Grey = true;
             }
 
-            if (bool_Struktur_Rep && int_Engerie_Aktuell >= int_Struktur_Energie_Rep
+            if (bool_Struktur_Rep && int_Energie_Aktuell >= int_Struktur_Energie_Rep
                 && int_Metall_Aktuell >= int_Struktur_Metall_Rep
-                && Button_Reparatur_Stuktur.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
+                && Button_Reparatur_Struktur.rect_Button_Pos.Intersects(M_Pos) && mState.LeftButton == ButtonState.Pressed
                 && mStateOld.LeftButton != mState.LeftButton)
             {
-                int_Engerie_Aktuell -= int_Struktur_Energie_Rep;
+                int_Energie_Aktuell -= int_Struktur_Energie_Rep;
                 int_Metall_Aktuell -= int_Struktur_Metall_Rep;
                 player_Struktur_Aktuell = player_Struktur_Max;
             }

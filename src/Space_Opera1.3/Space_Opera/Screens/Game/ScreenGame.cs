@@ -39,7 +39,7 @@ namespace Space_Opera
         float player_Schild_Stärke_Aktuell = 1000;
         float player_Panzerung_Max = 5000;
         float player_Panzerung_Aktuell = 5000;
-        float player_Schiff_Strukur_Max = 10000;
+        float player_Schiff_Struktur_Max = 10000;
         float player_Schiff_Struktur_Aktuell = 10000;
 
 
@@ -404,7 +404,7 @@ namespace Space_Opera
             RightFrame.player_Schild_Stärke_Aktuell = player_Schild_Stärke_Aktuell;
             RightFrame.player_Panzerung_Max = player_Panzerung_Max;
             RightFrame.player_Panzerung_Aktuell = player_Panzerung_Aktuell;
-            RightFrame.player_Schiff_Strukur_Max = player_Schiff_Strukur_Max;
+            RightFrame.player_Schiff_Struktur_Max = player_Schiff_Struktur_Max;
             RightFrame.player_Schiff_Struktur_Aktuell = player_Schiff_Struktur_Aktuell;
 
             #region Reparatur
@@ -416,7 +416,7 @@ namespace Space_Opera
 
             RightFrame.Window_Reparatur.player_Panzerung_Max = player_Panzerung_Max;
             RightFrame.Window_Reparatur.player_Panzerung_Aktuell = player_Panzerung_Aktuell;
-            RightFrame.Window_Reparatur.player_Struktur_Max = player_Schiff_Strukur_Max;
+            RightFrame.Window_Reparatur.player_Struktur_Max = player_Schiff_Struktur_Max;
             RightFrame.Window_Reparatur.player_Struktur_Aktuell = player_Schiff_Struktur_Aktuell;
             #endregion
             #endregion zuweisung RechtsFrameLeiste
@@ -474,7 +474,7 @@ namespace Space_Opera
 
                     EnergievwaltungWindow.Update(gametime);
 
-                    RightFrame.Window_Reparatur.int_Engerie_Aktuell = Player.RessList[0];
+                    RightFrame.Window_Reparatur.int_Energie_Aktuell = Player.RessList[0];
                     RightFrame.Window_Reparatur.int_Metall_Aktuell = Player.RessList[3];
 
                     RightFrame.Update(gametime);
@@ -485,7 +485,7 @@ namespace Space_Opera
                     if (RightFrame.Window_Reparatur.bool_SchildStärke_Rep == true)
                     {
                         player_Schild_Stärke_Aktuell = RightFrame.Window_Reparatur.player_Schild_Stärke_Aktuell;
-                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Engerie_Aktuell;
+                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Energie_Aktuell;
                         RightFrame.Window_Reparatur.bool_SchildStärke_Rep = false;
                     }
                     #endregion
@@ -494,7 +494,7 @@ namespace Space_Opera
                     if(RightFrame.Window_Reparatur.bool_SchildStruktur_Rep == true)
                     {
                         player_Schild_Struktur_Aktuell = RightFrame.Window_Reparatur.player_Schild_Struktur_Aktuell;
-                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Engerie_Aktuell;
+                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Energie_Aktuell;
                         RightFrame.Window_Reparatur.bool_SchildStruktur_Rep = false;
                     }
                     #endregion
@@ -503,7 +503,7 @@ namespace Space_Opera
                     if (RightFrame.Window_Reparatur.bool_Panzerung_Rep == true)
                     {
                         player_Panzerung_Aktuell = RightFrame.Window_Reparatur.player_Panzerung_Aktuell;
-                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Engerie_Aktuell;
+                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Energie_Aktuell;
                         Player.RessList[3] = RightFrame.Window_Reparatur.int_Metall_Aktuell;
                         RightFrame.Window_Reparatur.bool_Panzerung_Rep = false;
                     }
@@ -513,7 +513,7 @@ namespace Space_Opera
                     if (RightFrame.Window_Reparatur.bool_Struktur_Rep == true)
                     {
                         player_Schiff_Struktur_Aktuell = RightFrame.Window_Reparatur.player_Struktur_Aktuell;
-                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Engerie_Aktuell;
+                        Player.RessList[0] = RightFrame.Window_Reparatur.int_Energie_Aktuell;
                         Player.RessList[3] = RightFrame.Window_Reparatur.int_Metall_Aktuell;
                         RightFrame.Window_Reparatur.bool_Struktur_Rep = false;
                     }
@@ -1299,7 +1299,7 @@ namespace Space_Opera
                     Kampf.player_Schild_Struktur_Aktuell = player_Schild_Struktur_Aktuell;
                     Kampf.player_Panzerung_Max = player_Panzerung_Max;
                     Kampf.player_Panzerung_Aktuell = player_Panzerung_Aktuell;
-                    Kampf.player_Struktur_Max = player_Schiff_Strukur_Max;
+                    Kampf.player_Struktur_Max = player_Schiff_Struktur_Max;
                     Kampf.Player_Struktur_Aktuell = player_Schiff_Struktur_Aktuell;
 
                     Kampf.Enemy_Schild_Stärke_Max = 100;

@@ -185,7 +185,7 @@ namespace Space_Opera.Bau
                 spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_InnerSolid);
 
                 // Platz für Baustellenüberschrift
-                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
 
                 spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 2), Color.White);
 
@@ -223,7 +223,7 @@ namespace Space_Opera.Bau
                 spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_InnerSolid);
 
                 // Platz für Baustellenüberschrift
-                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
 
                 spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 2), Color.White);
 

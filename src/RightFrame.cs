@@ -171,7 +171,7 @@ namespace Space_Opera.screens.Game.GUI
 
             pic_Panzerung = content.Load<Texture2D>(@"content\module\panzerung\panzerung_symbol");
             rect_Panzerung.X = rect_Schild_Stärke.X;
-            rect_Panzerung.Y = rect_Schild_Struktur.Y + pic_Schild_Struktur.Height + 5; ;
+            rect_Panzerung.Y = rect_Schild_Struktur.Y + pic_Schild_Struktur.Height + 5;
             rect_Panzerung.Width = pic_Panzerung.Width;
             rect_Panzerung.Height = pic_Panzerung.Height;
 
@@ -196,7 +196,7 @@ namespace Space_Opera.screens.Game.GUI
 
             pic_Struktur = content.Load<Texture2D>(@"content\module\struktur\struktur_symbol");
             rect_Struktur.X = rect_Panzerung.X;
-            rect_Struktur.Y = rect_Panzerung.Y + rect_Panzerung.Height + 5; ;
+            rect_Struktur.Y = rect_Panzerung.Y + rect_Panzerung.Height + 5;
             rect_Struktur.Width = pic_Struktur.Width;
             rect_Struktur.Height = pic_Struktur.Height;
 
@@ -255,8 +255,7 @@ namespace Space_Opera.screens.Game.GUI
 
             Schild_Struktur_Count.Update(gametime);
 
-            string tmp_SSSet = Convert.ToString(Count_Schild_Struktur) + " %";
-            Schild_Struktur_Count.SSet = tmp_SSSet;
+            Schild_Struktur_Count.SSet = Convert.ToString(Count_Schild_Struktur) + " %";
             Schild_Struktur_Count.B_Rect.X = rect_Schild_Struktur_bar_rahmen.X;
             Schild_Struktur_Count.B_Rect.Y = rect_Schild_Struktur_bar_rahmen.Y;
             Schild_Struktur_Count.B_Rect.Width = rect_Schild_Struktur_bar_rahmen.Width;
@@ -279,8 +278,7 @@ namespace Space_Opera.screens.Game.GUI
 
             Schild_Stärke_Count.Update(gametime);
 
-            string tmp_SSSet1 = Convert.ToString(Count_Schild_Stärke) + " %";
-            Schild_Stärke_Count.SSet = tmp_SSSet1;
+            Schild_Stärke_Count.SSet = Convert.ToString(Count_Schild_Stärke) + " %";
             Schild_Stärke_Count.B_Rect.X = rect_Schild_Stärke_bar_rahmen.X;
             Schild_Stärke_Count.B_Rect.Y = rect_Schild_Stärke_bar_rahmen.Y;
             Schild_Stärke_Count.B_Rect.Width = rect_Schild_Stärke_bar_rahmen.Width;
@@ -303,8 +301,7 @@ namespace Space_Opera.screens.Game.GUI
 
             Panzerung_Count.Update(gametime);
 
-            string tmp_SSSet2 = Convert.ToString(Count_Panzerung) + " %";
-            Panzerung_Count.SSet = tmp_SSSet2;
+            Panzerung_Count.SSet = Convert.ToString(Count_Panzerung) + " %";
             Panzerung_Count.B_Rect.X = rect_Panzerung_bar_rahmen.X;
             Panzerung_Count.B_Rect.Y = rect_Panzerung_bar_rahmen.Y;
             Panzerung_Count.B_Rect.Width = rect_Panzerung_bar_rahmen.Width;
@@ -327,9 +324,7 @@ namespace Space_Opera.screens.Game.GUI
 
             Struktur_Count.Update(gametime);
 
-            string tmp_SSSet3 = Convert.ToString(Count_Struktur) + " %";
-
-            Struktur_Count.SSet = tmp_SSSet3;
+            Struktur_Count.SSet = Convert.ToString(Count_Struktur) + " %";
             Struktur_Count.B_Rect.X = rect_Struktur_bar_rahmen.X;
             Struktur_Count.B_Rect.Y = rect_Struktur_bar_rahmen.Y;
             Struktur_Count.B_Rect.Width = rect_Struktur_bar_rahmen.Width;

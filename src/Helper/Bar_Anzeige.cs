@@ -9,7 +9,7 @@ namespace Space_Opera.Helper
     {
         // Eigenschaften des BalkensRect
         public int rect_Height = 0;
-        public int rect_Widght= 0;
+        public int rect_Width= 0;
         public int rect_X = 0;
         public int rect_y = 0;
 
@@ -20,7 +20,7 @@ namespace Space_Opera.Helper
         // Variablen Für die Bestimmung der Pixelbreite vom Aktuellen Blaken
         public float Eingabe_Max = 0;
         public float Eingabe_Aktuell = 0;
-        float Count_Schild_Struktur = 0;
+        float Count_Prozent = 0;
 
         // Schrift für den Prozenteanteil
         FontDim08_Frei Anzeige_Count = new FontDim08_Frei();
@@ -37,7 +37,7 @@ namespace Space_Opera.Helper
         {
             Anzeige_Count.LoadContent(content);
 
-            rect_bar_rahmen.Width = rect_Widght;
+            rect_bar_rahmen.Width = rect_Width;
             rect_bar_rahmen.Height = rect_Height;
             rect_bar_rahmen.X = rect_X;
             rect_bar_rahmen.Y = rect_y;
@@ -59,15 +59,14 @@ namespace Space_Opera.Helper
             float Einheit = rect_bar_background.Width / Eingabe_Max;
             float Aktuell = Einheit * Eingabe_Aktuell;
 
-            float _Schild = Eingabe_Aktuell / Eingabe_Max * 100;
-            Count_Schild_Struktur = (float)Math.Round(_Schild, 2);
+            float Prozent = Eingabe_Aktuell / Eingabe_Max * 100;
+            Count_Prozent = (float)Math.Round(Prozent, 2);
 
             rect_bar_aktuell.Width = Convert.ToInt16(Aktuell);
 
             // SchriftUpdate
             Anzeige_Count.Update(gametime);
-            string _pro = Convert.ToString(Count_Schild_Struktur) + " %";
-            Anzeige_Count.SSet = _pro;
+            Anzeige_Count.SSet = Convert.ToString(Count_Prozent) + " %";
             Anzeige_Count.B_Rect.X = rect_bar_rahmen.X;
             Anzeige_Count.B_Rect.Y = rect_bar_rahmen.Y;
             Anzeige_Count.B_Rect.Width = rect_bar_rahmen.Width;

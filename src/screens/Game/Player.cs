@@ -45,8 +45,6 @@ namespace Space_Opera.screens.Game
 
         public void Update(GameTime gametime)
         {
-            float width_helper = Width_Schild_Struktur_bar_background / player_Schild_Struktur_Max;
-
             float Count_Helper = player_Schild_Struktur_Aktuell / player_Schild_Struktur_Max * 100;
             Count_Schild_Struktur = (float)Math.Round(Count_Helper,2);
         }

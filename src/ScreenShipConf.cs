@@ -43,7 +43,7 @@ namespace Space_Opera
         private Rectangle rect_Symb_Struktur;
 
         private Texture2D pic_Symb_SchildStärke;
-        private Rectangle rect_Symb_SchidlStärke;
+        private Rectangle rect_Symb_SchildStärke;
 
         //Bild Bugmodul
         private Texture2D bug_001;
@@ -115,10 +115,10 @@ namespace Space_Opera
 
         //Innen Reaktor
         private Texture2D modulSlot_leer;
-        private Vector2 modulSlot_Emtpy_pos;
-        private Vector2 modulSlot_Emtpy_pos_Center;
+        private Vector2 modulSlot_Empty_pos;
+        private Vector2 modulSlot_Empty_pos_Center;
         private Vector2 modulSlot_Reaktor_pos;
-        private Rectangle modulSlot_Emtpy_rect;
+        private Rectangle modulSlot_Empty_rect;
         private Rectangle modulSlot_Reaktor_rect;
         private Rectangle mod_Reaktor_rect;
 
@@ -145,7 +145,7 @@ namespace Space_Opera
         private FontDim10_small Button_Upgrade_Rumpf = new FontDim10_small();
         private FontDim10_small Button_Upgrade_Antrieb = new FontDim10_small();
                 
-        private int _UpgadeButton_Y_Position = 700;
+        private int _UpgradeButton_Y_Position = 700;
 
         //Aussen-Innenansicht
         private FontDim10_small Button_Aussenhülle_View = new FontDim10_small();
@@ -468,10 +468,10 @@ namespace Space_Opera
             rect_Symb_Struktur.Height = pic_Symb_Struktur.Height;
 
             pic_Symb_SchildStärke = Content.Load<Texture2D>("content/module/schild/schildstärke_symbol");
-            rect_Symb_SchidlStärke.X = 475;
-            rect_Symb_SchidlStärke.Y = 50;
-            rect_Symb_SchidlStärke.Width = pic_Symb_SchildStärke.Width;
-            rect_Symb_SchidlStärke.Height = pic_Symb_SchildStärke.Height;
+            rect_Symb_SchildStärke.X = 475;
+            rect_Symb_SchildStärke.Y = 50;
+            rect_Symb_SchildStärke.Width = pic_Symb_SchildStärke.Width;
+            rect_Symb_SchildStärke.Height = pic_Symb_SchildStärke.Height;
 
             #endregion
 
@@ -520,15 +520,15 @@ namespace Space_Opera
                 
                 Button_Upgrade_Bug.Update(gametime);
                 Button_Upgrade_Bug.rect_Button_Pos.X = modul_bug_rect_actual.X + (modul_bug_rect_actual.Width / 2) - (Button_Upgrade_Bug.rect_Button_Pos.Width / 2);
-                Button_Upgrade_Bug.rect_Button_Pos.Y = _UpgadeButton_Y_Position;
+                Button_Upgrade_Bug.rect_Button_Pos.Y = _UpgradeButton_Y_Position;
               
                 Button_Upgrade_Rumpf.Update(gametime);
                 Button_Upgrade_Rumpf.rect_Button_Pos.X = (Data.Screen_Width_half - (Button_Upgrade_Rumpf.Button.Width/2) );
-                Button_Upgrade_Rumpf.rect_Button_Pos.Y = _UpgadeButton_Y_Position;
+                Button_Upgrade_Rumpf.rect_Button_Pos.Y = _UpgradeButton_Y_Position;
 
                 Button_Upgrade_Antrieb.Update(gametime);
                 Button_Upgrade_Antrieb.rect_Button_Pos.X = modul_heck_rect_actual.X + (modul_heck_rect_actual.Width / 2) - (Button_Upgrade_Antrieb.rect_Button_Pos.Width / 2);
-                Button_Upgrade_Antrieb.rect_Button_Pos.Y = _UpgadeButton_Y_Position;
+                Button_Upgrade_Antrieb.rect_Button_Pos.Y = _UpgradeButton_Y_Position;
 
                 #endregion
                    
@@ -1019,10 +1019,10 @@ namespace Space_Opera
         //Slotdimensionen
         private void Slot_Modul_Position()
         {
-            modulSlot_Emtpy_rect.Width = modulSlot_leer.Width;
-            modulSlot_Emtpy_rect.Height = modulSlot_leer.Height;
-            modulSlot_Emtpy_pos_Center.X = modulSlot_leer.Width / 2;
-            modulSlot_Emtpy_pos_Center.Y = modulSlot_leer.Height / 2;
+            modulSlot_Empty_rect.Width = modulSlot_leer.Width;
+            modulSlot_Empty_rect.Height = modulSlot_leer.Height;
+            modulSlot_Empty_pos_Center.X = modulSlot_leer.Width / 2;
+            modulSlot_Empty_pos_Center.Y = modulSlot_leer.Height / 2;
         }
 
         private MouseState UpgradeBugButton_Action(GameTime gametime, MouseState mState)
@@ -1253,7 +1253,7 @@ namespace Space_Opera
 
             //Schild Max Stärke
             spriteBatch.DrawString(Data._Font10, Str_Schild_Stärke, new Vector2(400, 50), Color.White);
-            spriteBatch.Draw(pic_Symb_SchildStärke, rect_Symb_SchidlStärke, Color.White);
+            spriteBatch.Draw(pic_Symb_SchildStärke, rect_Symb_SchildStärke, Color.White);
             spriteBatch.Draw(Schildbar, new Vector2(500, 50), Color.White);
             spriteBatch.DrawString(Data._Font08, float_SchildStärke_Max.ToString(), new Vector2(505, 50), Color.White);
 
@@ -1424,7 +1424,7 @@ namespace Space_Opera
 
         private void Modul_Innen_Reaktor()
         {
-            modulSlot_Reaktor_rect = modulSlot_Emtpy_rect;
+            modulSlot_Reaktor_rect = modulSlot_Empty_rect;
             modulSlot_Reaktor_pos.X = 50 + (int)antrieb_pos.X;
             modulSlot_Reaktor_pos.Y = 100 + (int)antrieb_pos.Y;
             modulSlot_Reaktor_rect.X = (int)modulSlot_Reaktor_pos.X;

@@ -173,7 +173,7 @@ namespace Space_Opera
         Rectangle pos_Button_DeuteriumBox;
 
         bool bool_Deuteriumnutzung;
-        Helper.Window EnergievwaltungWindow = new Helper.Window();
+        Helper.Window EnergieverwaltungWindow = new Helper.Window();
 
         bool bool_Hilfsfenster = true;
         Rahmen Hilfefenster = new Rahmen();
@@ -322,7 +322,7 @@ namespace Space_Opera
             #region Energieverwaltung
 
             #region Window Aufruf
-            EnergievwaltungWindow.LoadContent(Content);
+            EnergieverwaltungWindow.LoadContent(Content);
 
             #endregion Window Aufruf
 
@@ -335,14 +335,14 @@ namespace Space_Opera
             rect_Energieverwaltung.Height = pic_Energieverwaltung.Height;
 
 
-            EnergievwaltungWindow.Window_Size.Width = 500;
-            EnergievwaltungWindow.Window_Size.Height = 300;
-            EnergievwaltungWindow.Window_Size.X = (Data.Screen_Width / 2) - (EnergievwaltungWindow.Window_Size.Width / 2);
-            EnergievwaltungWindow.Window_Size.Y = (Data.Screen_Height / 2) - (EnergievwaltungWindow.Window_Size.Height / 2);
-            EnergievwaltungWindow.Titel = localization.language.String031;
+            EnergieverwaltungWindow.Window_Size.Width = 500;
+            EnergieverwaltungWindow.Window_Size.Height = 300;
+            EnergieverwaltungWindow.Window_Size.X = (Data.Screen_Width / 2) - (EnergieverwaltungWindow.Window_Size.Width / 2);
+            EnergieverwaltungWindow.Window_Size.Y = (Data.Screen_Height / 2) - (EnergieverwaltungWindow.Window_Size.Height / 2);
+            EnergieverwaltungWindow.Titel = localization.language.String031;
             
-            pos_Button_DeuteriumBox.X = EnergievwaltungWindow.Window_Size.X + 5;
-            pos_Button_DeuteriumBox.Y = EnergievwaltungWindow.Window_Size.Y + 30;
+            pos_Button_DeuteriumBox.X = EnergieverwaltungWindow.Window_Size.X + 5;
+            pos_Button_DeuteriumBox.Y = EnergieverwaltungWindow.Window_Size.Y + 30;
             pos_Button_DeuteriumBox.Width = 20;
             pos_Button_DeuteriumBox.Height = 20;
             pic_Deuteriumnutzung = Data._BoxAuswahl[0];
@@ -353,7 +353,7 @@ namespace Space_Opera
             #endregion Energieverwaltung - Fusiontausch Button mit Bild
 
             #region Window Button
-            EnergievwaltungWindow.Button_01 = localization.language.String034;
+            EnergieverwaltungWindow.Button_01 = localization.language.String034;
             #endregion Window Button
 
 
@@ -472,7 +472,7 @@ namespace Space_Opera
                     #endregion
                     TileAbbauInfo();
 
-                    EnergievwaltungWindow.Update(gametime);
+                    EnergieverwaltungWindow.Update(gametime);
 
                     RightFrame.Window_Reparatur.int_Energie_Aktuell = Player.RessList[0];
                     RightFrame.Window_Reparatur.int_Metall_Aktuell = Player.RessList[3];
@@ -755,7 +755,7 @@ namespace Space_Opera
             #region Energieverwaltung
             if (bool_Energieverwaltung == true)
             {
-                EnergievwaltungWindow.Draw(spriteBatch);
+                EnergieverwaltungWindow.Draw(spriteBatch);
                 
                 #region Fusion-Button
 
@@ -1238,11 +1238,11 @@ namespace Space_Opera
             {
                 bool_Energieverwaltung = true;
             }
-            if (mouse.MouseCursor_rect.Intersects(EnergievwaltungWindow.CloseButton_Rect) & mouseState.LeftButton == ButtonState.Pressed & bool_Energieverwaltung == true)
+            if (mouse.MouseCursor_rect.Intersects(EnergieverwaltungWindow.CloseButton_Rect) & mouseState.LeftButton == ButtonState.Pressed & bool_Energieverwaltung == true)
             {
                 bool_Energieverwaltung = false;
             }
-            else if (mouse.MouseCursor_rect.Intersects(EnergievwaltungWindow.Button_01_Rect) & mouseState.LeftButton == ButtonState.Pressed & bool_Energieverwaltung == true)
+            else if (mouse.MouseCursor_rect.Intersects(EnergieverwaltungWindow.Button_01_Rect) & mouseState.LeftButton == ButtonState.Pressed & bool_Energieverwaltung == true)
             {
                 bool_Energieverwaltung = false;
             }

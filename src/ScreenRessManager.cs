@@ -83,8 +83,8 @@ namespace Space_Opera
 
             BG = content.Load<Texture2D>("content\\screens\\gamescreen\\Background");
 
-            W_Munition.int_Ress_Umwaldung_Vor.Insert(0, Player.RessList[0]);
-            W_Munition.int_Ress_Umwaldung_Vor.Insert(1, Player.RessList[3]);
+            W_Munition.int_Ress_Umwandlung_Vor.Insert(0, Player.RessList[0]);
+            W_Munition.int_Ress_Umwandlung_Vor.Insert(1, Player.RessList[3]);
             W_Munition.Window_Size.X = 350;
             W_Munition.Window_Size.Y = 45;
             W_Munition.Window_Size.Width = 350;
@@ -100,8 +100,8 @@ namespace Space_Opera
             MouseState mOld = Mouse.GetState();
             if (ScreenManager.mCurrentScreen == ScreenManager.Screen.GameRessManager)
             {
-                W_Munition.int_Ress_Umwaldung_Vor[0] = Player.RessList[0];
-                W_Munition.int_Ress_Umwaldung_Vor[1] = Player.RessList[3];
+                W_Munition.int_Ress_Umwandlung_Vor[0] = Player.RessList[0];
+                W_Munition.int_Ress_Umwandlung_Vor[1] = Player.RessList[3];
                 W_Munition.Update(gametime);
 
                 #region Konvertierung 1
@@ -262,11 +262,11 @@ namespace Space_Opera
                     W_Munition.int_Count_Durchlauf--;
                 if (mouse.MouseCursor_rect.Intersects(W_Munition.rect_größer) && mState.LeftButton == ButtonState.Pressed && W_Munition.int_Count_Durchlauf > -1 && mState.LeftButton != mOld.LeftButton)
                     W_Munition.int_Count_Durchlauf++;
-                if (W_Munition.int_Ress_Umwaldung_Vor[0] >= W_Munition.int_Ress_Umwaldung_Nötig[0] && W_Munition.int_Ress_Umwaldung_Vor[1] >= W_Munition.int_Ress_Umwaldung_Nötig[1]
+                if (W_Munition.int_Ress_Umwandlung_Vor[0] >= W_Munition.int_Ress_Umwandlung_Nötig[0] && W_Munition.int_Ress_Umwandlung_Vor[1] >= W_Munition.int_Ress_Umwandlung_Nötig[1]
                     && mState.LeftButton == ButtonState.Pressed && mouse.MouseCursor_rect.Intersects(W_Munition.Button_01_Rect) && mState.LeftButton != mOld.LeftButton)
                 {
-                    Player.RessList[0] = Player.RessList[0] - W_Munition.int_Ress_Umwaldung_Nötig[0];
-                    Player.RessList[3] = Player.RessList[3] - W_Munition.int_Ress_Umwaldung_Nötig[1];
+                    Player.RessList[0] = Player.RessList[0] - W_Munition.int_Ress_Umwandlung_Nötig[0];
+                    Player.RessList[3] = Player.RessList[3] - W_Munition.int_Ress_Umwandlung_Nötig[1];
                     W_Munition.bool_Munition_hergestellt = true;
                 }
 

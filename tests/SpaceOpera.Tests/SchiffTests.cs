@@ -118,7 +118,7 @@ namespace Space_Opera.Tests
             Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => new[] { Player.RessList[0], Player.RessList[3] }));
             // die vorhandenen Ressourcen des Munitionsfensters stehen in zwei Einträgen, Bild für Bild überschrieben
             var ressManager = (ScreenRessManager)s.Managerfeld("ScRessManager");
-            Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => ressManager.W_Munition.int_Ress_Umwaldung_Vor.ToArray()));
+            Assert.Equal(new[] { 93, 9 }, s.ImSpiel(() => ressManager.W_Munition.int_Ress_Umwandlung_Vor.ToArray()));
             s.Klick(60, 778);
 
             KampfTests.BisZumAngriff(s);

@@ -62,11 +62,11 @@ namespace Space_Opera.screens.RessVeredeln
 
         private List<Texture2D> pic_Ress_Umwandlung_Nötig = new List<Texture2D>();
         private List<Rectangle> rect_Ress_Umwandlung_Nötig = new List<Rectangle>();
-        public List<int> int_Ress_Umwaldung_Nötig = new List<int>();
+        public List<int> int_Ress_Umwandlung_Nötig = new List<int>();
 
         private List<Texture2D> pic_Ress_Umwandlung_Vor = new List<Texture2D>();
         private List<Rectangle> rect_Ress_Umwandlung_Vor = new List<Rectangle>();
-        public List<int> int_Ress_Umwaldung_Vor = new List<int>();
+        public List<int> int_Ress_Umwandlung_Vor = new List<int>();
 
         public int int_Count_Durchlauf = 1;
 
@@ -88,8 +88,8 @@ namespace Space_Opera.screens.RessVeredeln
             pic_Ress_Umwandlung_Nötig.Insert(0, content.Load<Texture2D>("content\\gui\\ress\\000"));
             pic_Ress_Umwandlung_Nötig.Insert(1, content.Load<Texture2D>("content\\gui\\ress\\005"));
 
-            int_Ress_Umwaldung_Nötig.Insert(0, 5);
-            int_Ress_Umwaldung_Nötig.Insert(1, 2);
+            int_Ress_Umwandlung_Nötig.Insert(0, 5);
+            int_Ress_Umwandlung_Nötig.Insert(1, 2);
 
             //Munition
 
@@ -139,8 +139,8 @@ namespace Space_Opera.screens.RessVeredeln
                 Accept_Button.Update(gametime);
             }
 
-            int_Ress_Umwaldung_Nötig[0] = 5 * int_Count_Durchlauf;
-            int_Ress_Umwaldung_Nötig[1] = int_Count_Durchlauf;
+            int_Ress_Umwandlung_Nötig[0] = 5 * int_Count_Durchlauf;
+            int_Ress_Umwandlung_Nötig[1] = int_Count_Durchlauf;
 
             int_Munition = 5 * int_Count_Durchlauf;
             rect_Munition.Width = pic_Munition.Width;
@@ -222,14 +222,14 @@ namespace Space_Opera.screens.RessVeredeln
                 for (int d = 0; d < pic_Ress_Umwandlung_Nötig.Count; d++)
                 {
                     spritebatch.Draw(pic_Ress_Umwandlung_Nötig[d], new Vector2(Window_Size_Inner.X + 5, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
-                    spritebatch.DrawString(Data._Font08, int_Ress_Umwaldung_Nötig[d].ToString(), new Vector2(Window_Size_Inner.X + 25, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
+                    spritebatch.DrawString(Data._Font08, int_Ress_Umwandlung_Nötig[d].ToString(), new Vector2(Window_Size_Inner.X + 25, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
                 }
 
                 spritebatch.DrawString(Data._Font10, "Vorhanden", new Vector2(Window_Size_Inner.X + 100, Window_Size_Inner.Y + 35), Color.White);
                 for (int d = 0; d < pic_Ress_Umwandlung_Vor.Count; d++)
                 {
                     spritebatch.Draw(pic_Ress_Umwandlung_Vor[d], new Vector2(Window_Size_Inner.X + 100, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
-                    spritebatch.DrawString(Data._Font08, int_Ress_Umwaldung_Vor[d].ToString(), new Vector2(Window_Size_Inner.X + 125, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
+                    spritebatch.DrawString(Data._Font08, int_Ress_Umwandlung_Vor[d].ToString(), new Vector2(Window_Size_Inner.X + 125, Window_Size_Inner.Y + 50 + (d * 25)), Color.White);
                 }
 
                 spritebatch.Draw(pic_Munition, rect_Munition, Color.White);
@@ -272,14 +272,14 @@ namespace Space_Opera.screens.RessVeredeln
                 for (int e = 0; e < pic_Ress_Umwandlung_Nötig.Count; e++)
                 {
                     spritebatch.Draw(pic_Ress_Umwandlung_Nötig[e], new Vector2(Window_Size_Inner.X + 5, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);
-                    spritebatch.DrawString(Data._Font08, int_Ress_Umwaldung_Nötig[e].ToString(), new Vector2(Window_Size_Inner.X + 25, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);
+                    spritebatch.DrawString(Data._Font08, int_Ress_Umwandlung_Nötig[e].ToString(), new Vector2(Window_Size_Inner.X + 25, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);
                 }
 
                 spritebatch.DrawString(Data._Font10, "Vorhanden", new Vector2(Window_Size_Inner.X + 100, Window_Size_Inner.Y + 35), Color.White);
                 for (int e = 0; e < pic_Ress_Umwandlung_Vor.Count; e++)
                 {
                     spritebatch.Draw(pic_Ress_Umwandlung_Vor[e], new Vector2(Window_Size_Inner.X + 100, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);
-                    spritebatch.DrawString(Data._Font08, int_Ress_Umwaldung_Vor[e].ToString(), new Vector2(Window_Size_Inner.X + 125, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);    
+                    spritebatch.DrawString(Data._Font08, int_Ress_Umwandlung_Vor[e].ToString(), new Vector2(Window_Size_Inner.X + 125, Window_Size_Inner.Y + 50 + (e * 25)), Color.White);    
                 }
 
                 spritebatch.Draw(pic_Munition, rect_Munition, Color.White);

@@ -27,8 +27,8 @@ namespace Space_Opera
             mouse.LoadContent(content);
             W_Munition.Window_Size.Width = 350;
             W_Munition.Window_Size.Height = 200;
-            W_Munition.int_Ress_Umwaldung_Vor.Insert(0, Player.RessList[0]);
-            W_Munition.int_Ress_Umwaldung_Vor.Insert(1, Player.RessList[3]);
+            W_Munition.int_Ress_Umwandlung_Vor.Insert(0, Player.RessList[0]);
+            W_Munition.int_Ress_Umwandlung_Vor.Insert(1, Player.RessList[3]);
             W_Munition.LoadContent(content);
         }
 

@@ -249,7 +249,7 @@ namespace Space_Opera
                 Button_zurück.Update(gametime);
 
                 Button_zurück.rect_Button_Pos.X = 0;
-                Button_zurück.rect_Button_Pos.Y = 800 - 40;
+                Button_zurück.rect_Button_Pos.Y = Data.Screen_Height - 40;
 
                 Button_zurück.string_Button = language.String013;
                 rect_Button_zurück = Button_zurück.rect_Button_Pos;
@@ -285,7 +285,7 @@ namespace Space_Opera
             
 
             #region Konvertierung 1
-            spritebatch.Draw(Data._Pixel, rect_pic_Konv1_Backlayer, new Color(40,40,40));
+            spritebatch.Draw(Data._Pixel, rect_pic_Konv1_Backlayer, Data.Frame_InnerSolid);
             spritebatch.Draw(Data._RessList_pic[3], pic_MetallTitel, Color.White);
             spritebatch.DrawString(Data._Font10, language.String025, pos_txt_ErzBeschreibung, Color.White);
             spritebatch.Draw(Data._Pixel, new Rectangle(25, 70, 300, 1), new Color(75, 75, 75));

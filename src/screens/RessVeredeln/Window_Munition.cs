@@ -205,17 +205,17 @@ namespace Space_Opera.screens.RessVeredeln
 
                 spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_Inner);
 
-                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
                 spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 2), Color.White);
 
                 if (Visible_Frame02)
                 {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                 }
      
                 if (Visible_Frame03)
                 {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                 }
 
                 spritebatch.DrawString(Data._Font10, "Benötigt", new Vector2(Window_Size_Inner.X + 5, Window_Size_Inner.Y + 35), Color.White);
@@ -255,17 +255,17 @@ namespace Space_Opera.screens.RessVeredeln
 
                 spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_Inner);
 
-                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+                spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18, Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
                 spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 2), Color.White);
 
                 if (Visible_Frame02)
                 {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 60, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                 }
 
                 if (Visible_Frame03)
                 {
-                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), new Color(50, 50, 50));
+                    spritebatch.Draw(Frame_02, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 105, Window_Size_Inner.Width - 6, 2), Data.Frame_Line);
                 }
 
                 spritebatch.DrawString(Data._Font10, "Benötigt", new Vector2(Window_Size_Inner.X + 5, Window_Size_Inner.Y + 35), Color.White);

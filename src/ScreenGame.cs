@@ -689,7 +689,7 @@ namespace Space_Opera
 
                     spriteBatch.Draw(Data._Pixel, new Rectangle(rect_Ress_ScannBarAct.X, rect_Ress_ScannBarAct.Y, rect_Ress_ScannBarAct.Width, rect_Ress_ScannBarAct.Height), Color.Green);
 
-                    spriteBatch.DrawString(Data._Font10, Convert.ToString(count_Ress_ScannFortschritt + " %"), new Vector2(pos_txt_ScannFort.X, pos_txt_ScannFort.Y), Color.White);
+                    spriteBatch.DrawString(Data._Font10, count_Ress_ScannFortschritt + " %", new Vector2(pos_txt_ScannFort.X, pos_txt_ScannFort.Y), Color.White);
                 }
 
                 #endregion Scannbereich
@@ -869,14 +869,8 @@ namespace Space_Opera
         {
             Vector2 Ress_FontDim      = Space_Opera.Data._Font10.MeasureString(Convert.ToString(count_Ress_ScannFortschritt));
 
-
-            Vector2 Ress_string;
-            Ress_string.X = Ress_FontDim.X;
-            Ress_string.Y = Ress_FontDim.Y;
-
-
-            pos_txt_ScannFort.X = pos_text_ScannFort.X + (pos_text_ScannFort.Width / 2 - Ress_string.X / 2);
-            pos_txt_ScannFort.Y = pos_text_ScannFort.Y + (pos_text_ScannFort.Height / 2 - (int)Ress_string.Y / 2);
+            pos_txt_ScannFort.X = pos_text_ScannFort.X + (pos_text_ScannFort.Width / 2 - Ress_FontDim.X / 2);
+            pos_txt_ScannFort.Y = pos_text_ScannFort.Y + (pos_text_ScannFort.Height / 2 - (int)Ress_FontDim.Y / 2);
         }
 
         #endregion Font-Dimension Scann Fortschritt
@@ -1022,7 +1016,7 @@ namespace Space_Opera
 
             Scannfenster.Window_Size.Width = 370;
             Scannfenster.Window_Size.Height = 260;
-            Scannfenster.Window_Size.X = 640 - Scannfenster.Window_Size.Width / 2;
+            Scannfenster.Window_Size.X = Data.Screen_Width_half - Scannfenster.Window_Size.Width / 2;
             Scannfenster.Window_Size.Y = 400 - Scannfenster.Window_Size.Height / 2;
 
             if (this.scannBar == true)

@@ -84,7 +84,7 @@ namespace Space_Opera
 
         public void Update(GameTime gameTime)
         {
-            _SystemName = Convert.ToString(SystName[SystemNo]);
+            _SystemName = SystName[SystemNo];
             PlayerPos_List[0] = SystemNo;
 
             MapDim.X = (int)MapStartDraw.X;

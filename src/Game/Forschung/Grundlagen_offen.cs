@@ -49,9 +49,9 @@ namespace Space_Opera.Game.Forschung
         public Grundlagen_offen()
         {
 
+            Liste_Grundlagenforschungen.Add(Forschung_Logistik = new Win_Forschung());
             Liste_Grundlagenforschungen.Add(Forschung_Legierung = new Win_Forschung());
             Liste_Grundlagenforschungen.Add(Forschung_Balistik = new Win_Forschung());
-            Liste_Grundlagenforschungen.Add(Forschung_Logistik = new Win_Forschung());
             List_Forschungen_Max_Level.Add(1);
             List_Forschungen_Max_Level.Add(1);
             List_Forschungen_Max_Level.Add(0);

@@ -111,7 +111,7 @@ namespace Space_Opera.screens.Game
 				_Forsch_Beendet = value;
 				}
 		}
-		private float Debug1;
+		private float Fortschritt_Prozent;
 		private float FP_2;
 
 		public Win_Forschung()
@@ -283,8 +283,8 @@ namespace Space_Opera.screens.Game
 			rect_bar_aktuelle_pos.Y = rect_bar_inner_pos.Y;
 			rect_bar_aktuelle_pos.Width = 0;
 			rect_bar_aktuelle_pos.Height = rect_bar_inner_pos.Height;
-			double helper3 = Max_timer / 100;
-			bar_tick = rect_bar_inner_pos.Width / helper3;
+			double Max_tick = Max_timer / 100;
+			bar_tick = rect_bar_inner_pos.Width / Max_tick;
 			if (bar_start)
 			{
 				bar_timer += gametime.ElapsedGameTime.TotalMilliseconds;
@@ -296,9 +296,9 @@ namespace Space_Opera.screens.Game
 					num_FP_erforscht = num_FP_erforscht - FP;
 					ForschungsDauer();
 
-					Debug1 = (float)num_FP_erforscht / num_FP_nötig;
-					Debug1 = 100 - (Debug1 * 100);
-					bar_Width_Helper = Debug1 * 1.96;
+					Fortschritt_Prozent = (float)num_FP_erforscht / num_FP_nötig;
+					Fortschritt_Prozent = 100 - (Fortschritt_Prozent * 100);
+					bar_Width_Helper = Fortschritt_Prozent * 1.96;
 				}
 			}
 

@@ -37,7 +37,7 @@ namespace Space_Opera.Game.Forschung
             Entwicklung_Rahmen_Rechts.Height = Entwicklung_Rahmen_Links.Height;
 
             Entwicklung_Rahmen_Unten.X = Entwicklung_Rahmen_Oben.X;
-            Entwicklung_Rahmen_Unten.Y = Entwicklung_Rahmen_Oben.Y + 655;
+            Entwicklung_Rahmen_Unten.Y = Entwicklung_Rahmen_Oben.Y + Entwicklung_Rahmen_Links.Height;
             Entwicklung_Rahmen_Unten.Width = Entwicklung_Rahmen_Oben.Width;
             Entwicklung_Rahmen_Unten.Height = 1;
         }

@@ -114,7 +114,7 @@ namespace Space_Opera.Game.Forschung
 
 
             Forschungen_Abgeschlossen_Rahmen_Unten.X = Forschungen_Abgeschlossen_Rahmen_Oben.X;
-            Forschungen_Abgeschlossen_Rahmen_Unten.Y = Forschungen_Abgeschlossen_Rahmen_Oben.Y + 655;
+            Forschungen_Abgeschlossen_Rahmen_Unten.Y = Forschungen_Abgeschlossen_Rahmen_Oben.Y + Forschungen_Abgeschlossen_Rahmen_Links.Height;
             Forschungen_Abgeschlossen_Rahmen_Unten.Width = Forschungen_Abgeschlossen_Rahmen_Oben.Width;
             Forschungen_Abgeschlossen_Rahmen_Unten.Height = 1;
 
@@ -185,7 +185,7 @@ namespace Space_Opera.Game.Forschung
                 List_Logistik_Abgeschlossen_Anzeige[i].Update(gametime);
 
 
-                List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.X = (int)pos_Forschung_abgeschlossen.X; ;  //Fenster in der Mitte
+                List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.X = (int)pos_Forschung_abgeschlossen.X;  //Fenster in der Mitte
                 num_Logistik_Legierung_Abstand = List_Logistik_Abgeschlossen_Anzeige[i].Window_Size.Height * (i + 1) + (i * 4) + int_abgeschlossen_Grundlagen_abstand;
 
 
@@ -209,7 +209,7 @@ namespace Space_Opera.Game.Forschung
                 //forschungsupdaten aktualisieren
                 List_Legierung_Abgeschlossen_Anzeige[i].Update(gametime);
 
-                List_Legierung_Abgeschlossen_Anzeige[i].Window_Size.X = (int)pos_Forschung_abgeschlossen.X; ;  //Fenster in der Mitte
+                List_Legierung_Abgeschlossen_Anzeige[i].Window_Size.X = (int)pos_Forschung_abgeschlossen.X;  //Fenster in der Mitte
                 if (i == 0)
                 {
                     List_Legierung_Abgeschlossen_Anzeige[i].Window_Size.Y = (rect_Forschung_Legierung_abgeschlossen.Y  + 25); //Fenster Ausrichtung

@@ -85,7 +85,7 @@ namespace Space_Opera.Game.Forschung
             Forschungen_Rahmen_Rechts.Height = Forschungen_Rahmen_Links.Height;
 
             Forschungen_Rahmen_Unten.X = Forschungen_Rahmen_Oben.X;
-            Forschungen_Rahmen_Unten.Y = Forschungen_Rahmen_Oben.Y + 655;
+            Forschungen_Rahmen_Unten.Y = Forschungen_Rahmen_Oben.Y + Forschungen_Rahmen_Links.Height;
             Forschungen_Rahmen_Unten.Width = Forschungen_Rahmen_Oben.Width;
             Forschungen_Rahmen_Unten.Height = 1;
 

@@ -114,7 +114,7 @@ namespace Space_Opera.screens.Game
 			spritebatch.Draw(IG_Color, Window_Size_Inner, Data.Frame_Inner);
 
 			spritebatch.Draw(Frame_Titel, new Rectangle(Window_Size_Inner.X + 3, Window_Size_Inner.Y + 18,
-				Window_Size_Inner.Width - 12 - 16, 2), new Color(50, 50, 50));
+				Window_Size_Inner.Width - 12 - 16, 2), Data.Frame_Line);
 
 			spritebatch.Draw(pic_Forschung, rect_pic_Forschung, Color.White);
 			spritebatch.DrawString(Data._Font10, Titel, new Vector2(Window_Size_Inner.X + pic_Forschung.Width + 5, Window_Size_Inner.Y + 2), Color.White);

@@ -13,7 +13,7 @@ namespace Space_Opera
 		string Dummy;
 		int PlayerPos_Anzahl_Liste;
 		int RessList_Anzahl_Liste;
-		int Energieverwatltung_Anzahl_Liste;
+		int Energieverwaltung_Anzahl_Liste;
 		int Grundlagen_Forschung_Count;
 
         public SaveStatsLoad()
@@ -72,10 +72,10 @@ namespace Space_Opera
 				using System.IO.StreamReader Energieverwaltung = new System.IO.StreamReader(Folder_slot + "Energieverwaltung.txt");
 				
 				//EnergieverwaltungList_Anzahl_Lis Count
-				Energieverwatltung_Anzahl_Liste = Convert.ToInt16(Energieverwaltung.ReadLine());
+				Energieverwaltung_Anzahl_Liste = Convert.ToInt16(Energieverwaltung.ReadLine());
 				
 
-				for (int i = 0; i < Energieverwatltung_Anzahl_Liste; i++)
+				for (int i = 0; i < Energieverwaltung_Anzahl_Liste; i++)
 				{
                     ScreenGame.EnergieverwaltungList[i]=Convert.ToBoolean(Energieverwaltung.ReadLine());
 				}

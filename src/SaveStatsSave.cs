@@ -19,14 +19,14 @@ namespace Space_Opera
 
         public void Speichern(String SaveSlotName)
         {
-            String texturePath = @"Savegame\" + SaveSlotName;
+            String SaveSlotPath = @"Savegame\" + SaveSlotName;
 
-            if (File.Exists(texturePath + SaveSlotName + "Player.txt"))
+            if (File.Exists(SaveSlotPath + SaveSlotName + "Player.txt"))
             {
-                File.Delete(texturePath + SaveSlotName + "Player.txt");
+                File.Delete(SaveSlotPath + SaveSlotName + "Player.txt");
             }
-            Directory.CreateDirectory(texturePath);
-            StreamWriter SaveFile = new StreamWriter(texturePath + @"\Player.txt");
+            Directory.CreateDirectory(SaveSlotPath);
+            StreamWriter SaveFile = new StreamWriter(SaveSlotPath + @"\Player.txt");
             SaveFile.WriteLine("### Spielerposition");
             SaveFile.WriteLine(map.PlayerPos_List.Count);
             for (int i = 0; i < map.PlayerPos_List.Count; i++)
@@ -41,33 +41,33 @@ namespace Space_Opera
             }
             SaveFile.Close();
             SaveFile.Dispose();
-            if (File.Exists(texturePath + SaveSlotName + "Energieverwaltung.txt"))
+            if (File.Exists(SaveSlotPath + SaveSlotName + "Energieverwaltung.txt"))
             {
-                File.Delete(texturePath + SaveSlotName + "Energieverwaltung.txt");
+                File.Delete(SaveSlotPath + SaveSlotName + "Energieverwaltung.txt");
             }
-            Directory.CreateDirectory(texturePath);
-            StreamWriter SaveFile_03 = new StreamWriter(texturePath + @"\Energieverwaltung.txt");
-            SaveFile_03.WriteLine(ScreenGame.EnergieverwaltungList.Count);
+            Directory.CreateDirectory(SaveSlotPath);
+            StreamWriter SaveFile_Energieverwaltung = new StreamWriter(SaveSlotPath + @"\Energieverwaltung.txt");
+            SaveFile_Energieverwaltung.WriteLine(ScreenGame.EnergieverwaltungList.Count);
             for (int i = 0; i < ScreenGame.EnergieverwaltungList.Count; i++)
             {
-                SaveFile_03.WriteLine(ScreenGame.EnergieverwaltungList[i]);
+                SaveFile_Energieverwaltung.WriteLine(ScreenGame.EnergieverwaltungList[i]);
 
             }
-            SaveFile_03.Dispose();
+            SaveFile_Energieverwaltung.Dispose();
 
             // Forschung: die von ScreenForschung gesammelten Werte (die letzten Level der Liste sind die neuesten)
-            StreamWriter SaveFile_04 = new StreamWriter(texturePath + @"\Forschung.txt");
-            SaveFile_04.WriteLine("### Forschungslevel");
-            SaveFile_04.WriteLine(Data.Grundlagen_Forschungs_Count_save);
+            StreamWriter SaveFile_Forschung = new StreamWriter(SaveSlotPath + @"\Forschung.txt");
+            SaveFile_Forschung.WriteLine("### Forschungslevel");
+            SaveFile_Forschung.WriteLine(Data.Grundlagen_Forschungs_Count_save);
             for (int i = Data.Grundlagen_Forschung_Level_save.Count - Data.Grundlagen_Forschungs_Count_save; i < Data.Grundlagen_Forschung_Level_save.Count; i++)
             {
-                SaveFile_04.WriteLine(Data.Grundlagen_Forschung_Level_save[i]);
+                SaveFile_Forschung.WriteLine(Data.Grundlagen_Forschung_Level_save[i]);
             }
-            SaveFile_04.WriteLine("### Laufende Forschung");
-            SaveFile_04.WriteLine(Data.Forschung_aktiv_save);
-            SaveFile_04.WriteLine(Data.Grd_Forschung_FP_aktiv);
-            SaveFile_04.WriteLine(Data.Grd_Forschung_FP_Pkt);
-            SaveFile_04.Dispose();
+            SaveFile_Forschung.WriteLine("### Laufende Forschung");
+            SaveFile_Forschung.WriteLine(Data.Forschung_aktiv_save);
+            SaveFile_Forschung.WriteLine(Data.Grd_Forschung_FP_aktiv);
+            SaveFile_Forschung.WriteLine(Data.Grd_Forschung_FP_Pkt);
+            SaveFile_Forschung.Dispose();
 
             // Sammeln beendet
             Data.WirdGespeichert = false;

@@ -17,7 +17,7 @@ namespace Space_Opera
         private FontDim10 loadslot05 = new FontDim10();
         private SaveStatsLoad slotload = new SaveStatsLoad();
 
-        private FontDim10 save_Back = new FontDim10();
+        private FontDim10 load_Back = new FontDim10();
         private Texture2D load_background;
 
         public Rectangle b_rect_loadslot1;
@@ -50,7 +50,7 @@ namespace Space_Opera
             loadslot04 = new FontDim10();
             loadslot05 = new FontDim10();
 
-            save_Back = new FontDim10();
+            load_Back = new FontDim10();
 
             mouse = new Maus();
         }
@@ -64,7 +64,7 @@ namespace Space_Opera
             loadslot04.LoadContent(Content);
             loadslot05.LoadContent(Content);
 
-            save_Back.LoadContent(Content);
+            load_Back.LoadContent(Content);
 
             mouse.LoadContent(Content);
         }
@@ -108,11 +108,11 @@ namespace Space_Opera
             #endregion
 
             #region back button
-            save_Back.Update(gametime);
-            save_Back.rect_Button_Pos.X = 765;
-            save_Back.rect_Button_Pos.Y = 500;
-            save_Back.string_Button = localization.language.String013;
-            b_rect_load_back = save_Back.rect_Button_Pos;
+            load_Back.Update(gametime);
+            load_Back.rect_Button_Pos.X = 765;
+            load_Back.rect_Button_Pos.Y = 500;
+            load_Back.string_Button = localization.language.String013;
+            b_rect_load_back = load_Back.rect_Button_Pos;
             #endregion
 
             #region loadAktiv
@@ -149,8 +149,8 @@ namespace Space_Opera
             spriteBatch.Draw(loadslot05.Button, loadslot05.rect_Button_Pos, Color.White);
             spriteBatch.DrawString(Data._Font10, loadslot05.string_Button, loadslot05.verctor2_Pos_string, Color.White);
 
-            spriteBatch.Draw(save_Back.Button, save_Back.rect_Button_Pos, Color.White);
-            spriteBatch.DrawString(Data._Font10, save_Back.string_Button, save_Back.verctor2_Pos_string, Color.White);
+            spriteBatch.Draw(load_Back.Button, load_Back.rect_Button_Pos, Color.White);
+            spriteBatch.DrawString(Data._Font10, load_Back.string_Button, load_Back.verctor2_Pos_string, Color.White);
 
             spriteBatch.End();
         }

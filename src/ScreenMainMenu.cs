@@ -123,7 +123,7 @@ namespace Space_Opera
         {
     
             spriteBatch.Begin();
-            spriteBatch.Draw(mainmenu_background, new Rectangle(0, 0, 1280, 800), Color.White);
+            spriteBatch.Draw(mainmenu_background, new Rectangle(0, 0, Data.Screen_Width, Data.Screen_Height), Color.White);
             for (int i = 0; i < MenuPunkte.Count; i++)
             {
                 MenuPunkte[i].Draw(spriteBatch);

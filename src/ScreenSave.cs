@@ -73,7 +73,7 @@ namespace Space_Opera
             
 
             rect_pic_Hinweistext.X = 440;
-            rect_pic_Hinweistext.Y = 800 / 2 - 75;
+            rect_pic_Hinweistext.Y = Data.Screen_Height_half - 75;
             rect_pic_Hinweistext.Width = 400;
             rect_pic_Hinweistext.Height = 150;
 
@@ -227,7 +227,7 @@ namespace Space_Opera
             {
 
                 spriteBatch.Begin();
-                spriteBatch.Draw(save_background, new Rectangle(0, 0, 1280, 800), Color.White);
+                spriteBatch.Draw(save_background, new Rectangle(0, 0, Data.Screen_Width, Data.Screen_Height), Color.White);
                 spriteBatch.Draw(saveslot01.Button, saveslot01.rect_Button_Pos, Color.White);
                 spriteBatch.DrawString(Data._Font10, saveslot01.string_Button, saveslot01.verctor2_Pos_string, Color.White);
                 spriteBatch.Draw(saveslot02.Button, saveslot02.rect_Button_Pos, Color.White);

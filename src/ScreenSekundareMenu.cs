@@ -107,7 +107,7 @@ namespace Space_Opera
 
 
             // Draw the Background
-            spriteBatch.Draw(mainmenu_background, new Rectangle(0, 0, 1280, 800), Color.White);
+            spriteBatch.Draw(mainmenu_background, new Rectangle(0, 0, Data.Screen_Width, Data.Screen_Height), Color.White);
 
             // MouseButton
             spriteBatch.Draw(B_back.Button, B_back.B_Rect, Color.White);

@@ -88,7 +88,7 @@ namespace Space_Opera
         public void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Begin();
-            spriteBatch.Draw(titel_background, new Rectangle(0, 0, 1280, 800), Color.White);
+            spriteBatch.Draw(titel_background, new Rectangle(0, 0, Data.Screen_Width, Data.Screen_Height), Color.White);
             spriteBatch.DrawString(Data._Font12, Zitat_Ausgabe, new Vector2(Zitatpos.X - Convert.ToInt16(ZitatSize.X / 2), Zitatpos.Y), Color.White);
             spriteBatch.End();
         }

@@ -35,11 +35,8 @@ namespace Space_Opera
         public void Update(GameTime gametime)
         {
             mouse.update(gametime);
-            MouseState mousestate = Mouse.GetState();
 
             W_Munition.Update(gametime);
-
-            KeyboardState key = Keyboard.GetState();
         }
 
         public void Draw(SpriteBatch spritebatch)

@@ -75,8 +75,6 @@ namespace Space_Opera
 
             maus.update(gametime);
 
-            MouseState mOld = Mouse.GetState();
-
             Button_Forum.Update(gametime);
             Button_Forum.B_Rect.X = MenuPunkte[2].B_Rect.Right + 10;
             Button_Forum.B_Rect.Y = MenuPunkte[2].B_Rect.Top;

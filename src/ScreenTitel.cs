@@ -59,7 +59,7 @@ namespace Space_Opera
                 if (Zitat_true == true)
                 {
                     int i = rand.Next(1, ressourceValues.Count + 1);
-                    Zitat_Ausgabe = Convert.ToString(ressourceValues["String" + i + ""]);
+                    Zitat_Ausgabe = ressourceValues["String" + i];
                     Zitat_true = false;
                 }
                 

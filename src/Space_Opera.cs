@@ -69,8 +69,6 @@ namespace Space_Opera
             }
             #endregion
 
-            Version();
-
             Version_Str = Version();
             #endregion
 

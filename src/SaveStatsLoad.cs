@@ -60,7 +60,7 @@ namespace Space_Opera
 				Player.RessList.Clear();
 				for (int i = 0; i < RessList_Anzahl_Liste; i++)
 				{
-                    Player.RessList.Insert(i,(int)Convert.ToInt16(PlayerStats.ReadLine()));
+                    Player.RessList.Insert(i,Convert.ToInt16(PlayerStats.ReadLine()));
 				}
 				
 				//reader schließen

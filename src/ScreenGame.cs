@@ -1017,7 +1017,7 @@ namespace Space_Opera
             Scannfenster.Window_Size.Width = 370;
             Scannfenster.Window_Size.Height = 260;
             Scannfenster.Window_Size.X = Data.Screen_Width_half - Scannfenster.Window_Size.Width / 2;
-            Scannfenster.Window_Size.Y = 400 - Scannfenster.Window_Size.Height / 2;
+            Scannfenster.Window_Size.Y = Data.Screen_Height_half - Scannfenster.Window_Size.Height / 2;
 
             if (this.scannBar == true)
             {
